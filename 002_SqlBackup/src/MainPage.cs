@@ -191,7 +191,7 @@ namespace SqlBackup
                         // An empty folder name on a cloud target is shown as the root, "/".
                         targetUi.Description = Resources.manager_dropbox + ": " + (items.FolderName.IsEmpty() ? "/" : items.FolderName);
                     }
-                    else if (items.TargetType == TargetTypes.Google)
+                    else if (items.TargetType == TargetTypes.GoogleDrive)
                     {
                         targetUi.Title = Resources.manager_google + " " + Resources.backup;
                         targetUi.Description = Resources.manager_google + ": " + (items.FolderName.IsEmpty() ? "/" : items.FolderName);

@@ -47,9 +47,9 @@ namespace Velvolio.Cloud.Model
             var issuedJToken = jObject.SelectToken("Issued");
             if (issuedJToken != null) _target.Issued = (string)issuedJToken;
 
-            // Only the TargetSetting in memory changes here. TaskEx.Delay(0) hands back a task
+            // Only the TargetSetting in memory changes here. Task.Delay(0) hands back a task
             // that is already complete.
-            return TaskEx.Delay(0);
+            return Task.Delay(0);
         }
 
         public Task DeleteAsync<T>(string key)
@@ -59,7 +59,7 @@ namespace Velvolio.Cloud.Model
             _target.TokenType = "";
             _target.ExpiresIn = -1;
             _target.Issued = "";
-            return TaskEx.Delay(0);
+            return Task.Delay(0);
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace Velvolio.Cloud.Model
             _target.TokenType = "";
             _target.ExpiresIn = long.MaxValue;
             _target.Issued = "";
-            return TaskEx.Delay(0);
+            return Task.Delay(0);
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace SqlBackup.Library.Model
     /// <summary>
     /// Has no members here; DataStore calls Load on it.
     /// </summary>
-    public class AppSetting
+    public partial class AppSetting
     {
 
     }

@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 
 namespace SqlBackup.Library.Model
 {
-    public class AppSetting
+    public partial class AppSetting
     {
         public string Language { get; set; }
 

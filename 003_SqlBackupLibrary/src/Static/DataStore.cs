@@ -13,6 +13,8 @@ namespace SqlBackup.Library.Static
     /// </summary>
     public static class DataStore
     {
+        public const string Url = "https://www.sqlbackup.example";
+
         public static ScheduleJobs ScheduleJobs { get; set; }
         public static AppSetting AppSettings { get; set; }
 

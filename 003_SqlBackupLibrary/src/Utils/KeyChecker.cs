@@ -1,5 +1,4 @@
 using Velvolio.Library2.Http;
-using Velvolio.OAuth2.Utils;
 using SqlBackup.Library.Static;
 using System;
 using System.Collections.Generic;

@@ -256,7 +256,7 @@ namespace SqlBackup.Library.Workers
                     string deleteMessage = "";
                     // Old backups are pruned before copying; a pruning failure is logged but does
                     // not stop the copy.
-                    cloudTarget.DeleteOldBackups(item.Key, ref deleteMessage);
+                    cloudTarget.DeleteOldBackups(item.Key, out deleteMessage);
 
                     logger.AddLine(string.Format(text.copy3, item.Key));
                     logger.AddLine(string.Format("DELETE MESSAGE: {0}", deleteMessage));
