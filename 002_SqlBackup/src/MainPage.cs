@@ -22,6 +22,7 @@ namespace SqlBackup
 
         private void MainPage_Load(object sender, EventArgs e)
         {
+            UpdateTitle();
         }
 
         private void UpdateTitle()
