@@ -52,7 +52,7 @@ namespace SqlBackup
             this.lblProduct.Name = "lblProduct";
             this.lblProduct.Size = new System.Drawing.Size(50, 13);
             this.lblProduct.TabIndex = 2;
-            this.lblProduct.Text = "Product :";
+            this.lblProduct.Text = "Product";
             // 
             // lblProductValue
             // 
@@ -69,7 +69,7 @@ namespace SqlBackup
             this.lblVersion.Name = "lblVersion";
             this.lblVersion.Size = new System.Drawing.Size(48, 13);
             this.lblVersion.TabIndex = 4;
-            this.lblVersion.Text = "Version :";
+            this.lblVersion.Text = global::SqlBackup.Properties.Resources.version;
             // 
             // lblVersionValue
             // 
@@ -86,7 +86,7 @@ namespace SqlBackup
             this.lblCompany.Name = "lblCompany";
             this.lblCompany.Size = new System.Drawing.Size(57, 13);
             this.lblCompany.TabIndex = 6;
-            this.lblCompany.Text = "Company :";
+            this.lblCompany.Text = "Company";
             // 
             // lblCompanyValue
             // 
@@ -103,7 +103,7 @@ namespace SqlBackup
             this.lblCopyright.Name = "lblCopyright";
             this.lblCopyright.Size = new System.Drawing.Size(57, 13);
             this.lblCopyright.TabIndex = 8;
-            this.lblCopyright.Text = "Copyright :";
+            this.lblCopyright.Text = "Copyright";
             // 
             // lblCopyrightValue
             // 
@@ -142,7 +142,7 @@ namespace SqlBackup
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "AboutUs";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "About";
+            this.Text = global::SqlBackup.Properties.Resources.about;
             this.Load += new System.EventHandler(this.AboutUs_Load);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -270,6 +270,7 @@ partial class AddTarget
         this.txtFolderName.Name = "txtFolderName";
         this.txtFolderName.Size = new System.Drawing.Size(160, 20);
         this.txtFolderName.TabIndex = 2;
+        this.txtFolderName.TextChanged += new System.EventHandler(this.txtFolderName_TextChanged);
         // 
         // pnlGoogleDrive
         // 

@@ -43,6 +43,11 @@ namespace SqlBackup
                 btnSave.Enabled = false;
         }
 
+        private void txtFolderName_TextChanged(object sender, EventArgs e)
+        {
+            CheckFolder();
+        }
+
         private void CheckCloud()
         {
             // Save is allowed for any cloud type as soon as an access token is present; the token

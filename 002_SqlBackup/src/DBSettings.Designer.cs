@@ -93,7 +93,7 @@ namespace SqlBackup
             this.btnTest.Name = "btnTest";
             this.btnTest.Size = new System.Drawing.Size(172, 23);
             this.btnTest.TabIndex = 7;
-            this.btnTest.Text = "Test Connection";
+            this.btnTest.Text = global::SqlBackup.Properties.Resources.conn_test;
             this.btnTest.UseVisualStyleBackColor = true;
             this.btnTest.Click += new System.EventHandler(this.btnTest_Click);
             // 

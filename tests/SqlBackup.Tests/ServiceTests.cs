@@ -43,8 +43,10 @@ namespace SqlBackup.Tests
             typeof(Service1).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, new object[] { new string[0] });
 
             // LastBackup is saved after the copy and before the service restart that Mono cannot do.
-            for (var i = 0; i < 600 && LastBackup(enabled.FileName) == default(DateTime); i++)
+            for (var i = 0; i < 600 && Directory.GetFiles(enabledFolder).Length == 0; i++)
                 Thread.Sleep(100);
+            for (var i = 0; i < 10 && LastBackup(enabled.FileName) == default(DateTime); i++)
+                Thread.Sleep(1000);
             Assert.NotEqual(default(DateTime), LastBackup(enabled.FileName));
             Assert.Single(Directory.GetFiles(enabledFolder, "Crm-*.zip"));
             Assert.Empty(Directory.GetFiles(disabledFolder));

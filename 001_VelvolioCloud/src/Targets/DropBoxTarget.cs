@@ -37,13 +37,13 @@ namespace Velvolio.Cloud.Targets
             message = "";
             if (Target.KeepDays < 1) return true;
 
-            // Age is checked first and the name afterwards. The "-" in the prefix keeps "Sales"
-            // from matching "SalesArchive-1.zip".
+            // Age is checked first and the name afterwards: the file name, as Path is the full path
+            // from the root. The "-" in the prefix keeps "Sales" from matching "SalesArchive-1.zip".
             var files = _client.List(Target.FolderName, 10000).Contents.Where(d => DateTime.UtcNow - d.ClientModifiedTime > TimeSpan.FromDays(Target.KeepDays));
             foreach (var file in files)
             {
-                if (file.Path.StartsWith(dbName + "-") && file.Path.EndsWith(".zip"))
-                    _client.Delete(file.Path, Target.FolderName);
+                if (System.IO.Path.GetFileName(file.Path).StartsWith(dbName + "-") && file.Path.EndsWith(".zip"))
+                    _client.Delete(file.Path);
             }
 
             return true;

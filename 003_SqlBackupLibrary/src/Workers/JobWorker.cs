@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Velvolio.Cloud;
@@ -47,15 +48,14 @@ namespace SqlBackup.Library.Workers
         }
 
         /// <summary>
-        /// Returns the .bak path even when script is true, because Script only generates the T-SQL
-        /// and writes no file.
+        /// Returns the .bak path, or with script true the .sql file holding the generated T-SQL.
         /// </summary>
         private string Backup(string tmpFolder, Server sqlServer, string dbName, bool script)
         {
             if (!Directory.Exists(tmpFolder)) Directory.CreateDirectory(tmpFolder);
-            // The file is named after the database, so a second backup of the same database in the
-            // same folder reuses the name.
-            var bakFile = Path.Combine(tmpFolder, string.Format("{0}.bak", dbName));
+            // The file is named after the database and the minute, the "<database>-*" names the
+            // targets prune.
+            var bakFile = Path.Combine(tmpFolder, string.Format("{0}-{1}.bak", dbName, DateTime.Now.ToString("yyyyMMddHHmm")));
 
             var source = new Backup
             {
@@ -70,7 +70,7 @@ namespace SqlBackup.Library.Workers
             // checksum for later verification.
             source.Checksum = true;
             if (script)
-                source.Script(sqlServer);
+                File.WriteAllLines(bakFile = Path.ChangeExtension(bakFile, ".sql"), source.Script(sqlServer).Cast<string>());
             else
                 source.SqlBackup(sqlServer);
             return bakFile;

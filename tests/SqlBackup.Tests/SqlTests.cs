@@ -1,0 +1,101 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Resources;
+using System.Windows.Forms;
+using SqlBackup.Library.Model;
+using SqlBackup.Library.Workers;
+using Velvolio.Cloud.Model;
+using Xunit;
+
+namespace SqlBackup.Tests
+{
+    /// <summary>
+    /// The SQL Server part: SqlDbWorker and whole job runs against the SQL Server stand-in.
+    /// </summary>
+    [Collection("serial")]
+    public class SqlTests
+    {
+        private static JobInfo FolderJob(out string folder, params string[] databases)
+        {
+            folder = TestEnv.NewFolder();
+            return TestEnv.NewJob(new TargetSetting { TargetType = TargetTypes.Folder, FolderName = folder }, databases);
+        }
+
+        private static string Log(JobInfo job)
+        {
+            return File.ReadAllText(Directory.GetFiles(Path.Combine(Application.StartupPath, "Logs"), job.JobName + "-*.log").Single());
+        }
+
+        [Fact]
+        public void DatabaseListWithAndWithoutSystemDatabases()
+        {
+            var server = new Library.Model.SqlServer { ServerName = TestEnv.StartSql("stock", "sales"), UserName = TestEnv.SqlLogin, Password = TestEnv.SqlPassword };
+            var worker = new SqlDbWorker();
+            Assert.Equal(new[] { "sales", "stock" }, worker.GetDatabaseList(server, false));
+            Assert.Equal(new[] { "master", "model", "msdb", "sales", "stock", "tempdb" }, worker.GetDatabaseList(server, true));
+        }
+
+        [Fact]
+        public void TestConnectionFailsOnBadPassword()
+        {
+            var server = TestEnv.StartSql();
+            var worker = new SqlDbWorker();
+            Assert.True(worker.TestConnection(SqlDbWorker.SqlType.MsSql, server, false, TestEnv.SqlLogin, TestEnv.SqlPassword));
+            Assert.False(worker.TestConnection(SqlDbWorker.SqlType.MsSql, server, false, TestEnv.SqlLogin, "wrong"));
+        }
+
+        [Fact]
+        public void JobBacksUpToFolderLogsAndSavesLastBackup()
+        {
+            var job = FolderJob(out var folder, "sales", "stock");
+            var start = DateTime.Now.AddSeconds(-1);
+            job.Execute();
+
+            Assert.Single(Directory.GetFiles(folder, "sales-*.zip"));
+            Assert.Single(Directory.GetFiles(folder, "stock-*.zip"));
+            Assert.Contains("stock", Log(job));
+            Assert.True(new JobInfo().Load(job.FileName).LastBackup > start);
+        }
+
+        [Fact]
+        public void ScriptJobOfAllUserDatabasesArchivesTheScripts()
+        {
+            var job = FolderJob(out var folder, "sales", "stock");
+            job.AllNonSystemDbs = true;
+            job.Databases.Items.Clear();
+            job.BackupType = BackupTypes.Script;
+            job.Execute();
+
+            foreach (var db in new[] { "sales", "stock" })
+            {
+                var list = Process.Start(new ProcessStartInfo("7z", "l " + Directory.GetFiles(folder, db + "-*.zip").Single()) { UseShellExecute = false, RedirectStandardOutput = true });
+                Assert.Matches(db + @"-\d{12}\.sql", list.StandardOutput.ReadToEnd());
+            }
+        }
+
+        [Fact]
+        public void MissingDatabaseIsLoggedAndTheOthersGoOn()
+        {
+            var job = FolderJob(out var folder, "sales");
+            job.Databases.Items.Add("ghost");
+            job.Execute();
+
+            Assert.Single(Directory.GetFiles(folder, "sales-*.zip"));
+            Assert.Contains("Database 'ghost' does not exist", Log(job));
+        }
+
+        [Fact]
+        public void JobFailsWhenNoDatabaseCanBeBackedUp()
+        {
+            var job = FolderJob(out var folder, "sales");
+            job.Databases.Items[0] = "ghost";
+            job.Execute();
+
+            Assert.Empty(Directory.GetFiles(folder));
+            Assert.Contains(new ResourceManager("SqlBackup.Library.text", typeof(JobInfo).Assembly).GetString("sql_err4"), Log(job));
+            Assert.Equal(DateTime.MinValue, new JobInfo().Load(job.FileName).LastBackup);
+        }
+    }
+}
