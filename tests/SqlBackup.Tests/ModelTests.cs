@@ -67,5 +67,12 @@ namespace SqlBackup.Tests
             Assert.DoesNotContain(first.Hid, File.ReadAllText(file));
             Assert.Equal(first.Hid, new AppSetting().Load(file).Hid);
         }
+
+        [Fact]
+        public void UpdateVersionNeedsAtLeastTwoParts()
+        {
+            Assert.Equal(new Version(1, 2), new Update { Version = "1.2" }.GetVersion());
+            Assert.Throws<ArgumentException>(() => new Update { Version = "1" }.GetVersion());
+        }
     }
 }
