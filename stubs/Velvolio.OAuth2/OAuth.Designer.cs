@@ -1,3 +1,4 @@
+// Stand-in for the maker's sign-in dialog: its designer part.
 namespace Velvolio.OAuth2
 {
 partial class OAuth
