@@ -3,7 +3,7 @@
 # Its last line is "N passed, N failed"; it exits non-zero when a test fails.
 set -u
 cd "$(dirname "$0")/.."
-flock /tmp/build.lock dotnet build SqlBackup.sln -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
+dotnet build SqlBackup.sln -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: *//')
 out=tests/SqlBackup.Tests/bin
 # The runner sits beside the tests, so Application.StartupPath (jobs.xml, Logs/) is that folder.

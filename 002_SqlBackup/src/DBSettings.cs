@@ -46,12 +46,6 @@ namespace SqlBackup
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            if (txtServerName.Text.Trim().Length == 0)
-            {
-                MessageBox.Show("Enter the server name.", Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return;
-            }
-
             SqlServer.ServerName = txtServerName.Text.Trim();
             SqlServer.IntegratedSecurity = chkWindowsLogin.Checked;
             SqlServer.UserName = txtUserName.Text;

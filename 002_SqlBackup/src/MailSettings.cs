@@ -77,12 +77,6 @@ namespace SqlBackup
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            if (txtTo.Text.Trim().Length == 0 || txtSmtpHost.Text.Trim().Length == 0)
-            {
-                MessageBox.Show("Enter the address to notify and the SMTP server.", Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return;
-            }
-
             MailSetting.To = txtTo.Text.Trim();
             MailSetting.From = txtFrom.Text.Trim();
             MailSetting.SmtpHost = txtSmtpHost.Text.Trim();

@@ -165,9 +165,10 @@ namespace CloudStandIn
             var body = Body(ctx);
             var range = Regex.Match(ctx.Request.Headers["Content-Range"] ?? "", @"^bytes (\d+)-(\d+)/(\d+)$");
             if (!range.Success || long.Parse(range.Groups[1].Value) != session.Data.Length ||
-                long.Parse(range.Groups[2].Value) - long.Parse(range.Groups[1].Value) + 1 != body.Length)
+                long.Parse(range.Groups[2].Value) - long.Parse(range.Groups[1].Value) + 1 != body.Length ||
+                long.Parse(range.Groups[2].Value) >= long.Parse(range.Groups[3].Value))
             {
-                Send(ctx, 416, OneDriveError("invalidRange", "Expected a range starting at " + session.Data.Length + " that matches the body, got '" + ctx.Request.Headers["Content-Range"] + "'."));
+                Send(ctx, 416, OneDriveError("invalidRange", "Expected a range starting at " + session.Data.Length + " that matches the body and ends before the length, got '" + ctx.Request.Headers["Content-Range"] + "'."));
                 return;
             }
 

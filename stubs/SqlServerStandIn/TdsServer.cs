@@ -55,11 +55,6 @@ namespace SqlServerStandIn
             new Thread(Accept) { IsBackground = true }.Start();
         }
 
-        public void Stop()
-        {
-            listener.Stop();
-        }
-
         private void Accept()
         {
             try

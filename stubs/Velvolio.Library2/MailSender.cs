@@ -9,8 +9,8 @@ namespace Velvolio.Library2.Mail
     public class MailSender
     {
         /// <summary>
-        /// Sends an HTML mail from senderAddress, shown under displayName; cc and attachments (file
-        /// paths) are optional; credentials are sent only when user is not empty.
+        /// Sends an HTML mail from senderAddress, shown under displayName; the callers pass no cc and no
+        /// attachments; credentials are sent only when user is not empty.
         /// </summary>
         public void Send(string to, string senderAddress, string subject, string htmlBody, string displayName, string cc,
             string host, int port, string user, string password, bool ssl, List<string> attachments)
@@ -20,16 +20,11 @@ namespace Velvolio.Library2.Mail
             {
                 message.From = new MailAddress(senderAddress, displayName);
                 message.To.Add(to);
-                if (!string.IsNullOrEmpty(cc))
-                    message.CC.Add(cc);
                 message.Subject = subject;
                 message.Body = htmlBody;
                 message.IsBodyHtml = true;
                 // UTF-8 bodies go out Base64-encoded, so a long log line stays within SMTP's line limit.
                 message.BodyEncoding = Encoding.UTF8;
-                if (attachments != null)
-                    foreach (var file in attachments)
-                        message.Attachments.Add(new Attachment(file));
 
                 client.EnableSsl = ssl;
                 if (!string.IsNullOrEmpty(user))

@@ -70,7 +70,10 @@ namespace SqlBackup.Library.Workers
             // checksum for later verification.
             source.Checksum = true;
             if (script)
-                File.WriteAllLines(bakFile = Path.ChangeExtension(bakFile, ".sql"), source.Script(sqlServer).Cast<string>());
+            {
+                bakFile = Path.ChangeExtension(bakFile, ".sql");
+                File.WriteAllLines(bakFile, source.Script(sqlServer).Cast<string>());
+            }
             else
                 source.SqlBackup(sqlServer);
             return bakFile;
