@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using SqlBackup.Library.Model;
-using Velvolio.Cloud.Model;
 using Xunit;
 using Lzma = Velvolio.Cloud.SevenZip.SevenZip;
 
@@ -12,7 +10,7 @@ namespace SqlBackup.Tests
     [Collection("serial")]
     public class ArchiveTests
     {
-        private static int SevenZip(string args)
+        internal static int SevenZip(string args)
         {
             using (var p = Process.Start(new ProcessStartInfo("7z", args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
             {
@@ -20,19 +18,6 @@ namespace SqlBackup.Tests
                 p.WaitForExit();
                 return p.ExitCode;
             }
-        }
-
-        [Fact]
-        public void JobArchiveOpensOnlyWithTheJobPassword()
-        {
-            var folder = TestEnv.NewFolder();
-            var job = TestEnv.NewJob(new TargetSetting { TargetType = TargetTypes.Folder, FolderName = folder }, "sales");
-            job.ZipPassword = "Zip pass#1";
-            job.Execute();
-
-            var zip = Directory.GetFiles(folder, "sales-*.zip").Single();
-            Assert.Equal(0, SevenZip("t \"-pZip pass#1\" " + zip));
-            Assert.NotEqual(0, SevenZip("t -pwrong " + zip));
         }
 
         [Fact]

@@ -55,13 +55,13 @@ namespace SqlBackup.Tests
             return SignIn(OAuth2.RequestAuthenticationTokenUrl(ClientTypes.DropBox, "https://www.dropbox.com/1/oauth2/redirect_receiver"));
         }
 
-        private static string OneDriveRefreshToken()
+        private static AuthenticationToken OneDriveToken()
         {
             var code = SignIn(OAuth2.RequestAuthenticationCodeUrl(ClientTypes.OneDrive, OneDriveClient.NativeRedirectUrl, new List<string>()));
             return new WebRequest2().PostForm("https://login.live.com/oauth20_token.srf", new Dictionary<string, string>
             {
                 { "grant_type", "authorization_code" }, { "code", code }, { "client_id", "YOUR_ONEDRIVE_CLIENT_ID" }
-            }, null, null).ParseJson<AuthenticationToken>().RefreshToken;
+            }, null, null).ParseJson<AuthenticationToken>();
         }
 
         /// <summary>
@@ -123,13 +123,57 @@ namespace SqlBackup.Tests
             Archive(folder, "sales-old.zip", 3);
             Archive(folder, "sales-new.zip", 0);
             Archive(folder, "sales-a#1.zip", 3);
-            var job = TestEnv.NewJob(new TargetSetting { TargetType = TargetTypes.OneDrive, RefreshToken = OneDriveRefreshToken(), FolderName = "/", KeepDays = 1 }, "sales");
+            var job = TestEnv.NewJob(new TargetSetting { TargetType = TargetTypes.OneDrive, RefreshToken = OneDriveToken().RefreshToken, FolderName = "/", KeepDays = 1 }, "sales");
 
             job.Execute();
 
             File.Delete(Path.Combine(folder, "sales-a#1.zip"));
             AssertUploadedAndPruned(folder);
             Assert.Contains("DELETE MESSAGE: Delete File Error: sales-a#1.zip, Error: itemNotFound", Log(job));
+        }
+
+        /// <summary>
+        /// One byte short of two chunks: the last chunk's range must end at the file's last byte.
+        /// </summary>
+        [Fact]
+        public void OneDriveClient_UploadsAFileOneByteShortOfTwoChunksWhole()
+        {
+            var file = Path.Combine(TestEnv.NewFolder(), "big.bin");
+            var data = new byte[2 * 1310720 - 1];
+            new Random(2).NextBytes(data);
+            File.WriteAllBytes(file, data);
+            var token = OneDriveToken();
+
+            var upload = new OneDriveClient(token.AccessToken, token.RefreshToken).UploadFile(file, "/");
+
+            Assert.Null(upload.Error);
+            Assert.Equal(data, File.ReadAllBytes(Path.Combine(_store, "onedrive", "big.bin")));
+        }
+
+        /// <summary>
+        /// Add Target → Dropbox → Authorize: the OAuth dialog signs in, AddTarget shows the account
+        /// and Save hands the token to the job.
+        /// </summary>
+        [Fact]
+        public void AddTarget_SignsInToDropboxThroughTheOAuthDialog()
+        {
+            Directory.CreateDirectory(Path.Combine(_store, "dropbox"));
+            File.WriteAllBytes(Path.Combine(_store, "dropbox", "2kb.zip"), new byte[2048]);
+            var page = DialogTests.NewPage();
+            string[] account = null;
+            DialogTests.Answer<AddTarget>(() => DialogTests.Call(page, "btnAddTarget_Click"), f =>
+            {
+                DialogTests.C<ComboBox>(f, "ddTargetTypes").SelectedIndex = 2;
+                DialogTests.Answer<OAuth>(() => DialogTests.Call(f, "btnDropBoxAuthorize_Click"), o => { }, "btnSignIn");
+                account = new[] { DialogTests.C<TextBox>(f, "txtDropBoxName").Text, DialogTests.C<TextBox>(f, "txtQuota").Text };
+            });
+            page.Close();
+
+            var target = DialogTests.Job(page).Targets.Items.Single();
+            Assert.Equal(TargetTypes.DropBox, target.TargetType);
+            Assert.Equal("Stand-in Dropbox User", new DropBoxClient(target.AccessToken).UserInfo().DisplayName);
+            Assert.Equal("Stand-in Dropbox User", account[0]);
+            Assert.StartsWith("2 KB / ", account[1]);
         }
 
         [Fact]

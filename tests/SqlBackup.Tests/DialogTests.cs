@@ -1,9 +1,12 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Resources;
 using System.Windows.Forms;
 using SqlBackup.Library.Model;
 using SqlBackup.Library.Static;
+using Velvolio.Cloud.Model;
 using Xunit;
 
 namespace SqlBackup.Tests
@@ -15,11 +18,11 @@ namespace SqlBackup.Tests
     [Collection("serial")]
     public class DialogTests
     {
-        static object F(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        static void Call(object o, string name) => o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, null });
-        static T C<T>(object o, string name) => (T)F(o, name);
+        internal static object F(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        internal static void Call(object o, string name) => o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, null });
+        internal static T C<T>(object o, string name) => (T)F(o, name);
 
-        static MainPage NewPage()
+        internal static MainPage NewPage()
         {
             DataStore.Load();
             var page = new MainPage(null);
@@ -27,16 +30,19 @@ namespace SqlBackup.Tests
             return page;
         }
 
-        static void Answer<T>(Action open, Action<T> fill) where T : Form
+        /// <summary>
+        /// Answers the modal T that open shows: fill, then a click on the named button (none for null).
+        /// </summary>
+        internal static void Answer<T>(Action open, Action<T> fill, string button = "btnSave") where T : Form
         {
             Exception error = null;
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(d => d.Visible);
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(d => d.Visible && d.Modal);
                 if (form == null) return;
                 timer.Stop();
-                try { fill(form); C<Button>(form, "btnSave").PerformClick(); }
+                try { fill(form); if (button != null) C<Button>(form, button).PerformClick(); }
                 catch (Exception ex) { error = ex; }
                 // A refused save leaves the dialog open: close it so the test fails instead of hanging.
                 if (form.Visible) form.Close();
@@ -47,7 +53,7 @@ namespace SqlBackup.Tests
             if (error != null) throw error;
         }
 
-        static JobInfo Job(MainPage page) => C<JobInfo>(page, "_jobInfo");
+        internal static JobInfo Job(MainPage page) => C<JobInfo>(page, "_jobInfo");
 
         [Fact]
         public void DBSettings_SetsServerAndListsDatabases()
@@ -107,7 +113,7 @@ namespace SqlBackup.Tests
         public void BackupSettings_ChangesJobInPlace()
         {
             var page = NewPage();
-            Job(page).Targets.Items.Add(new Velvolio.Cloud.Model.TargetSetting());
+            Job(page).Targets.Items.Add(new TargetSetting());
             Answer<BackupSettings>(() => Call(page, "frmBackupSetting_Click"), f =>
             {
                 C<ComboBox>(f, "cmbBackupType").SelectedIndex = 1;
@@ -139,6 +145,87 @@ namespace SqlBackup.Tests
 
             C<Button>(Ui(), "btnDelete").PerformClick();
             Assert.Empty(Job(page).Targets.Items);
+            page.Close();
+        }
+
+        /// <summary>
+        /// The program's start with a job file: OpenFile, then the form is shown. The job backs up
+        /// "sales" of the databases "sales" and "stock" to one folder.
+        /// </summary>
+        static MainPage OpenJob(out JobInfo job)
+        {
+            job = TestEnv.NewJob(new TargetSetting { TargetType = TargetTypes.Folder, FolderName = "/tmp/a" }, "sales", "stock");
+            job.Databases.Items.Remove("stock");
+            job.Save(job.FileName, false);
+            var page = new MainPage(null);
+            page.OpenFile(job.FileName);
+            page.Show();
+            return page;
+        }
+
+        [Fact]
+        public void Start_ShowsTheJobFileGiven()
+        {
+            var page = OpenJob(out var job);
+            Assert.Contains(job.FileName, page.Text);
+            Assert.Equal(job.JobName, C<TextBox>(page, "txtJobName").Text);
+            var list = C<CheckedListBox>(page, "chkList");
+            Assert.Equal(new[] { "sales", "stock" }, list.Items.Cast<string>());
+            Assert.Equal(new[] { "sales" }, list.CheckedItems.Cast<string>());
+            Assert.Equal("/tmp/a", C<FlowLayoutPanel>(page, "pnlTargets").Controls.OfType<UITarget>().Single().Description);
+            page.Close();
+        }
+
+        /// <summary>
+        /// Save writes the edited job back to its file; with no database checked it shows the
+        /// refusal and leaves the file as it was.
+        /// </summary>
+        [Fact]
+        public void Save_WritesTheOpenedJobBackOrRefusesWithoutDatabase()
+        {
+            var page = OpenJob(out var job);
+            var list = C<CheckedListBox>(page, "chkList");
+            C<TextBox>(page, "txtJobName").Text = "renamed";
+            list.SetItemChecked(1, true);
+            Call(page, "btnSave_Click");
+            var saved = new JobInfo().Load(job.FileName);
+            Assert.Equal("renamed", saved.JobName);
+            Assert.Equal(new[] { "sales", "stock" }, saved.Databases.Items);
+            Assert.EndsWith(job.FileName + "]", page.Text);
+
+            var bytes = File.ReadAllBytes(job.FileName);
+            list.SetItemChecked(0, false);
+            list.SetItemChecked(1, false);
+            string caption = null;
+            Answer<Form>(() => Call(page, "btnSave_Click"), box => caption = box.Text, null);
+            Assert.Equal(new ResourceManager("SqlBackup.Properties.Resources", typeof(MainPage).Assembly).GetString("title_save"), caption);
+            Assert.Equal(bytes, File.ReadAllBytes(job.FileName));
+            page.Close();
+        }
+
+        [Fact]
+        public void JobList_ListsTheScheduledJobsOfJobsXml()
+        {
+            var job = TestEnv.NewJob(new TargetSetting { TargetType = TargetTypes.Folder, FolderName = "/tmp/a" }, "sales");
+            DataStore.ScheduleJobs = new ScheduleJobs();
+            job.ScheduleSetting.Enabled = true;
+            job.Save(job.FileName, false);
+            var page = NewPage();
+            string[][] rows = null;
+            Answer<JobList>(() => Call(page, "mnuScheduledList_Click"),
+                f => rows = C<ListView>(f, "lstJobs").Items.Cast<ListViewItem>().Select(i => new[] { i.SubItems[0].Text, i.SubItems[1].Text }).ToArray(), "btnClose");
+            Assert.Equal(new[] { new[] { job.JobName, job.FileName } }, rows);
+            page.Close();
+        }
+
+        [Fact]
+        public void AboutUs_ShowsTheLibraryAssemblyAttributes()
+        {
+            var page = NewPage();
+            string[] shown = null;
+            Answer<AboutUs>(() => Call(page, "aboutToolStripMenuItem1_Click"),
+                f => shown = new[] { "lblTitle", "lblVersionValue", "lblCompanyValue", "lblCopyrightValue" }.Select(n => C<Label>(f, n).Text).ToArray(), "btnClose");
+            Assert.Equal(new[] { "SqlBackup", "1.0.0", "Back end", "Copyright © Back end" }, shown);
             page.Close();
         }
     }

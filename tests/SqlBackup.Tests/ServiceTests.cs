@@ -41,6 +41,9 @@ namespace SqlBackup.Tests
 
             var service = new Service1();
             typeof(Service1).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, new object[] { new string[0] });
+            // OnStop leaves the timers running, so they are stopped here for the later tests.
+            foreach (var timer in new[] { "TmrEposta", "TmrHourly" })
+                ((System.Timers.Timer)typeof(Service1).GetProperty(timer, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(service)).Stop();
 
             // LastBackup is saved after the copy and before the service restart that Mono cannot do.
             for (var i = 0; i < 600 && Directory.GetFiles(enabledFolder).Length == 0; i++)

@@ -50,10 +50,13 @@ namespace SqlBackup.Tests
         public void JobBacksUpToFolderLogsAndSavesLastBackup()
         {
             var job = FolderJob(out var folder, "sales", "stock");
+            job.ZipPassword = "Zip pass#1";
             var start = DateTime.Now.AddSeconds(-1);
             job.Execute();
 
-            Assert.Single(Directory.GetFiles(folder, "sales-*.zip"));
+            var zip = Directory.GetFiles(folder, "sales-*.zip").Single();
+            Assert.Equal(0, ArchiveTests.SevenZip("t \"-pZip pass#1\" " + zip));
+            Assert.NotEqual(0, ArchiveTests.SevenZip("t -pwrong " + zip));
             Assert.Single(Directory.GetFiles(folder, "stock-*.zip"));
             Assert.Contains("stock", Log(job));
             Assert.True(new JobInfo().Load(job.FileName).LastBackup > start);
