@@ -345,14 +345,14 @@ namespace SqlBackup
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // Keep the incoming target: the saved object is rebuilt from scratch, so only the Id
-            // and the fields of the chosen type are carried over, and token fields left over from
-            // another type are dropped.
+            // Keep the incoming target: the saved object is rebuilt from scratch, so only the Id,
+            // KeepDays and the fields of the chosen type are carried over, and token fields left
+            // over from another type are dropped.
             var backupTarget = BackupTarget;
 
             // A fresh TargetSetting is returned rather than the one passed in, so the caller must
             // read BackupTarget after the dialog closes instead of relying on its own reference.
-            BackupTarget = new TargetSetting { Id = backupTarget.Id };
+            BackupTarget = new TargetSetting { Id = backupTarget.Id, KeepDays = backupTarget.KeepDays };
 
             // The index order must match the items of ddTargetTypes: Folder, Ftp, DropBox, Google
             // Drive, OneDrive.

@@ -163,12 +163,12 @@ namespace SqlBackup
         private void UpdateTargetText()
         {
             lblTargetInfo.Visible = _jobInfo.Targets.Items.Count == 0;
-            pnlTargets.Visible = _jobInfo.Targets.Items.Count > 0;
+            // Clearing the panel also removes lblTargetInfo from it, so the label is added back
+            // on every call and shows only while no targets exist.
+            pnlTargets.Controls.Clear();
+            pnlTargets.Controls.Add(lblTargetInfo);
             if (_jobInfo.Targets.Items.Count > 0)
             {
-                // Clearing the panel also removes lblTargetInfo from it; that label is used only
-                // while no targets exist.
-                pnlTargets.Controls.Clear();
                 int item = 0;
                 foreach (TargetSetting items in _jobInfo.Targets.Items)
                 {

@@ -136,15 +136,21 @@ namespace SqlBackup.Tests
         {
             var page = NewPage();
             Answer<AddTarget>(() => Call(page, "btnAddTarget_Click"), f => C<TextBox>(f, "txtFolderName").Text = "/tmp/a");
-            UITarget Ui() => C<FlowLayoutPanel>(page, "pnlTargets").Controls.OfType<UITarget>().Single();
+            var panel = C<FlowLayoutPanel>(page, "pnlTargets");
+            var hint = C<Label>(page, "lblTargetInfo");
+            UITarget Ui() => panel.Controls.OfType<UITarget>().Single();
             Assert.Equal("/tmp/a", Ui().Description);
+            Assert.False(hint.Visible);
 
+            Job(page).Targets.Items.Single().KeepDays = 3;
             Answer<AddTarget>(() => Call(Ui(), "lblTitle_LinkClicked"), f => C<TextBox>(f, "txtFolderName").Text = "/tmp/b");
             Assert.Equal("/tmp/b", Job(page).Targets.Items.Single().FolderName);
+            Assert.Equal(3, Job(page).Targets.Items.Single().KeepDays);
             Assert.Equal("/tmp/b", Ui().Description);
 
             C<Button>(Ui(), "btnDelete").PerformClick();
             Assert.Empty(Job(page).Targets.Items);
+            Assert.True(hint.Visible && hint.Parent == panel);
             page.Close();
         }
 

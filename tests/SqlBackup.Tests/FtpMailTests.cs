@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using SqlBackup.Library.Model;
@@ -52,6 +53,16 @@ namespace SqlBackup.Tests
             var file = Assert.Single(client.GetFiles("data"));
             Assert.Equal("a file.zip", file.FileName);
             Assert.True(Math.Abs((DateTime.UtcNow - file.CreateDateTime).TotalMinutes) < 5);
+            var culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal(file.CreateDateTime, Assert.Single(client.GetFiles("data")).CreateDateTime);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
             client.DeleteFile("a file.zip", "data");
             Assert.Empty(client.GetFiles("data"));
         }

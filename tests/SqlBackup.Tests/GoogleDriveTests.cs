@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using SqlBackup.Library.Model;
 using Velvolio.Cloud.Model;
+using Velvolio.Cloud.Targets;
 using Xunit;
 
 namespace SqlBackup.Tests
@@ -29,6 +30,17 @@ namespace SqlBackup.Tests
 
             Assert.False(File.Exists(old));
             Assert.Single(Directory.GetFiles(folder, "sales-*.zip"));
+
+            // An archive whose name ends another's is uploaded beside it, not over it.
+            var target = new GoogleDriveTarget(job.Targets.Items[0], "id", "secret");
+            foreach (var name in new[] { "oldsales-1.zip", "sales-1.zip" })
+            {
+                var local = Path.Combine(TestEnv.NewFolder(), name);
+                File.WriteAllText(local, name);
+                target.Copy(local);
+            }
+            Assert.Equal("oldsales-1.zip", File.ReadAllText(Path.Combine(folder, "oldsales-1.zip")));
+            Assert.Equal("sales-1.zip", File.ReadAllText(Path.Combine(folder, "sales-1.zip")));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 
@@ -144,9 +145,7 @@ namespace Velvolio.Cloud.CloudStorage
             var drarr = dr.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             foreach (var dr2 in drarr)
             {
-                // DateTime.Parse uses the current culture, so the date format must match the
-                // machine's culture or this throws.
-                var sdatetime = DateTime.Parse(dr2.Substring(0, 17));
+                var sdatetime = DateTime.Parse(dr2.Substring(0, 17), CultureInfo.GetCultureInfo("en-us"));
                 var filedata = dr2.Remove(0, 24);
                 var isdir = filedata.Substring(0, 5).Equals("<dir>", StringComparison.InvariantCultureIgnoreCase)
                     ? 1

@@ -270,8 +270,8 @@ namespace Velvolio.Cloud.CloudStorage
         }
 
         /// <summary>
-        /// Replaces the content of an existing file whose title contains this file's name, or
-        /// creates a new one when none matches.
+        /// Replaces the content of an existing file whose title is this file's name, or creates
+        /// a new one when none matches.
         /// </summary>
         public File updateFile(string folder, string fileName)
         {
@@ -301,9 +301,9 @@ namespace Velvolio.Cloud.CloudStorage
                 var fileToUpdate = "x";
                 foreach (var file in List(folder))
                 {
-                    // Matching is by substring, so with several matches the last one listed is
-                    // updated.
-                    if (file.Title.Contains(fi.Name))
+                    // Matching is by the whole title, so with several files of that title the last
+                    // one listed is updated.
+                    if (file.Title == fi.Name)
                     {
                         fileToUpdate = file.Id;
                     }

@@ -177,7 +177,7 @@ namespace Velvolio.Cloud.CloudStorage
                         return upload;
                     // When a full chunk would run past the end, the last range is sized to the
                     // remainder, e.g. a 3,000,000-byte file sends 0..1310719, 1310720..2621439,
-                    // then 2621440..2999999 with a 379,560-byte buffer.
+                    // then 2621440..2999999 with a 378,560-byte buffer.
                     if (to + chunkSize >= f.Length)
                     {
                         var newLength = f.Length - to - 1;
