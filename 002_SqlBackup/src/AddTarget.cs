@@ -232,12 +232,13 @@ namespace SqlBackup
 
         private void btnChooseTarget_Click(object sender, EventArgs e)
         {
-            var fdlg = new FolderBrowserDialog();
+            using (var fdlg = new FolderBrowserDialog())
+            {
+                var dr = fdlg.ShowDialog();
+                if (dr != DialogResult.OK) return;
 
-            var dr = fdlg.ShowDialog();
-            if (dr != DialogResult.OK) return;
-
-            txtFolderName.Text = fdlg.SelectedPath;
+                txtFolderName.Text = fdlg.SelectedPath;
+            }
         }
 
         private void btnDropBoxAuthorize_Click(object sender, EventArgs e)

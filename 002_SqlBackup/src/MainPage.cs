@@ -73,9 +73,8 @@ namespace SqlBackup
         }
 
         /// <summary>
-        /// Returns false only on Cancel. On Yes it saves first, but a save that is refused by
-        /// validation or a cancelled file dialog still returns true, so the caller goes on and
-        /// discards the edits.
+        /// Returns false on Cancel, and on Yes when the save is refused by validation or its file
+        /// dialog is cancelled, so the caller keeps the edits.
         /// </summary>
         private bool AskSave()
         {
@@ -85,8 +84,8 @@ namespace SqlBackup
             DialogResult res = MessageBox.Show(Resources.manager_ask_save, Resources.manager_ask_save_title, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
             if (res == DialogResult.Yes)
             {
-                // Goes through the toolbar handler, so a save from here is never a Save As.
-                btnSave_Click(btnSave, null);
+                // A save from here is never a Save As.
+                return Save(false);
             }
             return res != DialogResult.Cancel;
         }
@@ -136,14 +135,15 @@ namespace SqlBackup
         }
 
         /// <summary>
-        /// Saves before running, so Execute runs against what is on screen. Execute is still called
-        /// when the save is refused by validation or the dialog is cancelled.
+        /// Saves before running, so Execute runs against what is on screen. Nothing runs when the
+        /// save is refused by validation or the dialog is cancelled.
         /// </summary>
         private void btnExecute_Click(object sender, EventArgs e)
         {
             try
             {
-                btnSave_Click(btnSave, null);
+                if (!Save(false))
+                    return;
                 // The form is disabled while Execute runs on the UI thread, and the finally block
                 // re-enables it even if Execute throws.
                 Enabled = false;
@@ -380,7 +380,8 @@ namespace SqlBackup
         /// <summary>
         /// Public so that a file can be opened from outside the form. Load errors are caught here
         /// and shown as a message, so the catch in Open is reached only by exceptions thrown before
-        /// this point.
+        /// this point. The database list, the one step that reaches the server, comes last, so the
+        /// labels already show the loaded job should it fail.
         /// </summary>
         public void OpenFile(string fileName)
         {
@@ -393,11 +394,11 @@ namespace SqlBackup
                 chkAll.Checked = _jobInfo.AllNonSystemDbs;
                 chkSchedule.Checked = _jobInfo.ScheduleSetting.Enabled;
                 chkNotify.Checked = _jobInfo.MailSetting.Enabled;
-                LoadDatabases();
                 UpdateTitle();
                 UpdateTargetText();
                 SetSchedule();
                 SetNotify();
+                LoadDatabases();
             }
             catch (Exception)
             {
@@ -433,34 +434,37 @@ namespace SqlBackup
         /// <summary>
         /// A save is refused unless the job either backs up all non-system databases or has at
         /// least one database checked, and it has at least one target. A job with no file name
-        /// always asks for a path, the same as Save As.
+        /// always asks for a path, the same as Save As. Returns whether the job was saved.
         /// </summary>
-        private void Save(bool saveas = false)
+        private bool Save(bool saveas = false)
         {
 
             if (!chkAll.Checked && chkList.CheckedItems.Count == 0)
             {
                 MessageBox.Show(Resources.err_save_2, Resources.title_save, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
             }
             else if (_jobInfo.Targets.Items.Count == 0)
             {
                 MessageBox.Show(Resources.err_save_3, Resources.title_save, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
             }
             else if (saveas == true)
             {
                 if (saveFile.ShowDialog() != DialogResult.OK)
-                    return;
+                    return false;
                 SaveChanges(saveFile.FileName);
             }
             else if (_jobInfo.FileName.IsEmpty())
             {
                 if (saveFile.ShowDialog() != DialogResult.OK)
-                    return;
+                    return false;
 
                 SaveChanges(saveFile.FileName);
             }
             else
                 SaveChanges(_jobInfo.FileName);
+            return true;
         }
 
         private void mnuOpen_Click(object sender, EventArgs e)

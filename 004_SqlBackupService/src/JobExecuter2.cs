@@ -10,11 +10,12 @@ namespace SqlBackup.Service
             try
             {
                 // Reloads the job from the file path passed as the thread argument and runs it;
-                // any failure ends only this thread.
+                // any failure is logged and ends only this thread.
                 JobInfoExtender.Execute(JobInfoExtender.Load(new JobInfo(), o.ToString()));
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Log(o.ToString(), ex);
             }
         }
     }

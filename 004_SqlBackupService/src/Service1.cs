@@ -75,22 +75,33 @@ namespace SqlBackup.Service
                 // Iterates over a copy so the list is not read live while jobs are being started.
                 foreach (var scheduledJob in DataStore.ScheduleJobs.Jobs.ToList())
                 {
-                    // Entries whose job file no longer exists are skipped.
-                    if (File.Exists(scheduledJob.FileName))
+                    try
                     {
-                        var jobInfo = JobInfoExtender.Load(new JobInfo(), scheduledJob.FileName);
-                        if (jobInfo.ScheduleSetting.Enabled)
+                        // Entries whose job file no longer exists are skipped.
+                        if (File.Exists(scheduledJob.FileName))
                         {
-                            // Each job runs on its own thread so one slow backup does not hold up
-                            // the others or the timer.
-                            var thread = new Thread(new JobExecuter2().Execute);
-                            thread.Start(jobInfo.FileName);
+                            var jobInfo = JobInfoExtender.Load(new JobInfo(), scheduledJob.FileName);
+                            // A job due this very minute is left to the minute timer, so it is
+                            // not started twice.
+                            if (jobInfo.ScheduleSetting.Enabled && !(jobInfo.ScheduleSetting.Hour == DateTime.Now.Hour && jobInfo.ScheduleSetting.Minute == DateTime.Now.Minute))
+                            {
+                                // Each job runs on its own thread so one slow backup does not hold up
+                                // the others or the timer.
+                                var thread = new Thread(new JobExecuter2().Execute);
+                                thread.Start(jobInfo.FileName);
+                            }
                         }
+                    }
+                    catch (Exception ex)
+                    {
+                        // A job file that cannot be read is logged, and the other jobs still run.
+                        Logger.Log(scheduledJob.FileName, ex);
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Log(ServiceName, ex);
             }
             finally
             {
@@ -108,28 +119,40 @@ namespace SqlBackup.Service
 
                 foreach (var scheduledJob in DataStore.ScheduleJobs.Jobs.ToList())
                 {
-                    if (File.Exists(scheduledJob.FileName))
+                    try
                     {
-                        var jobInfo = JobInfoExtender.Load(new JobInfo(), scheduledJob.FileName);
-                        if (jobInfo.ScheduleSetting.Enabled)
+                        if (File.Exists(scheduledJob.FileName))
                         {
-                            // Matches only hour and minute, so a job runs at most once per day at
-                            // that time, and only if a tick falls within that minute.
-                            if (jobInfo.ScheduleSetting.Hour == DateTime.Now.Hour && jobInfo.ScheduleSetting.Minute == DateTime.Now.Minute)
+                            var jobInfo = JobInfoExtender.Load(new JobInfo(), scheduledJob.FileName);
+                            if (jobInfo.ScheduleSetting.Enabled)
                             {
-                                var thread = new Thread(new JobExecuter2().Execute);
-                                thread.Start(jobInfo.FileName);
+                                // Matches only hour and minute, so a job runs at most once per day at
+                                // that time; a tick falls within every minute.
+                                if (jobInfo.ScheduleSetting.Hour == DateTime.Now.Hour && jobInfo.ScheduleSetting.Minute == DateTime.Now.Minute)
+                                {
+                                    var thread = new Thread(new JobExecuter2().Execute);
+                                    thread.Start(jobInfo.FileName);
+                                }
                             }
                         }
                     }
+                    catch (Exception ex)
+                    {
+                        // A job file that cannot be read is logged, and the other jobs still run.
+                        Logger.Log(scheduledJob.FileName, ex);
+                    }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Log(ServiceName, ex);
             }
             finally
             {
                 // Restarting here keeps the timer running even if loading or starting jobs threw.
+                // The next tick is set for the start of the next minute, so the time a pass takes
+                // does not add up and no minute is skipped.
+                TmrEposta.Interval = (60 - DateTime.Now.Second) * 1000;
                 TmrEposta.Enabled = true;
             }
         }

@@ -233,12 +233,17 @@ namespace Google.Apis.Drive.v2
                 _stream = stream;
             }
 
+            public Data.File ResponseBody { get; private set; }
+
             public IUploadProgress Upload()
             {
                 return Run(() =>
                 {
                     var folder = _body.Parents != null && _body.Parents.Count > 0 ? _body.Parents[0].Id : "root";
-                    return Write(_stream, Path.Combine(_service.PathOf(folder), _body.Title));
+                    var path = Path.Combine(_service.PathOf(folder), _body.Title);
+                    var bytes = Write(_stream, path);
+                    ResponseBody = _service.FileOf(_service.IdOf(path));
+                    return bytes;
                 });
             }
         }

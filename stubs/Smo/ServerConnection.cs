@@ -29,5 +29,10 @@ namespace Microsoft.SqlServer.Management.Common
             SqlConnectionObject = new SqlConnection(builder.ConnectionString);
             SqlConnectionObject.Open();
         }
+
+        public void Disconnect()
+        {
+            SqlConnectionObject?.Close();
+        }
     }
 }

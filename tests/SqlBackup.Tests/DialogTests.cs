@@ -209,6 +209,38 @@ namespace SqlBackup.Tests
             page.Close();
         }
 
+        /// <summary>
+        /// A refused save, Yes to ask-to-save before New or the save before Execute, keeps the
+        /// edited job and runs nothing.
+        /// </summary>
+        [Fact]
+        public void RefusedSave_KeepsTheJobForNewAndRunsNothingOnExecute()
+        {
+            var page = OpenJob(out var job);
+            C<CheckedListBox>(page, "chkList").SetItemChecked(0, false);
+            var resources = new ResourceManager("SqlBackup.Properties.Resources", typeof(MainPage).Assembly);
+            var boxes = new System.Collections.Generic.List<Form>();
+            var captions = new System.Collections.Generic.List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.OfType<Form>().FirstOrDefault(d => d.Visible && d.Modal && !boxes.Contains(d));
+                if (box == null) return;
+                boxes.Add(box);
+                captions.Add(box.Text);
+                box.DialogResult = box.Text == resources.GetString("manager_ask_save_title") ? DialogResult.Yes : DialogResult.OK;
+            };
+            timer.Start();
+            Call(page, "btnNew_Click");
+            Assert.Equal(job.FileName, Job(page).FileName);
+            Call(page, "btnExecute_Click");
+            timer.Dispose();
+
+            Assert.Equal(new[] { "manager_ask_save_title", "title_save", "title_save" }.Select(resources.GetString), captions);
+            Assert.Empty(Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Logs")).GetFiles(job.JobName + "-*.log"));
+            page.Close();
+        }
+
         [Fact]
         public void JobList_ListsTheScheduledJobsOfJobsXml()
         {

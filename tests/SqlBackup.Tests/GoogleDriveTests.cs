@@ -37,7 +37,7 @@ namespace SqlBackup.Tests
             {
                 var local = Path.Combine(TestEnv.NewFolder(), name);
                 File.WriteAllText(local, name);
-                target.Copy(local);
+                Assert.True(target.Copy(local));
             }
             Assert.Equal("oldsales-1.zip", File.ReadAllText(Path.Combine(folder, "oldsales-1.zip")));
             Assert.Equal("sales-1.zip", File.ReadAllText(Path.Combine(folder, "sales-1.zip")));

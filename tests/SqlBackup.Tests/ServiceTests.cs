@@ -36,14 +36,21 @@ namespace SqlBackup.Tests
             DataStore.ScheduleJobs = new ScheduleJobs();
             DataStore.Save(false);
             string enabledFolder = TestEnv.NewFolder(), disabledFolder = TestEnv.NewFolder();
+            // A job file that cannot be read, listed first, is logged and does not stop the others.
+            var corrupt = Path.Combine(TestEnv.NewFolder(), "corrupt.hybak");
+            File.WriteAllText(corrupt, "not a job");
+            DataStore.AddOrUpdate("corrupt", corrupt, false);
             var enabled = ScheduledJob(enabledFolder, true);
             ScheduledJob(disabledFolder, false);
 
             var service = new Service1();
             typeof(Service1).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, new object[] { new string[0] });
             // OnStop leaves the timers running, so they are stopped here for the later tests.
+            System.Timers.Timer Timer(string name) => (System.Timers.Timer)typeof(Service1).GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(service);
             foreach (var timer in new[] { "TmrEposta", "TmrHourly" })
-                ((System.Timers.Timer)typeof(Service1).GetProperty(timer, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(service)).Stop();
+                Timer(timer).Stop();
+            // The minute timer's next tick falls at the start of a minute.
+            Assert.InRange(DateTime.Now.AddMilliseconds(Timer("TmrEposta").Interval).Second, 0, 1);
 
             // LastBackup is saved after the copy and before the service restart that Mono cannot do.
             for (var i = 0; i < 600 && Directory.GetFiles(enabledFolder).Length == 0; i++)
@@ -53,6 +60,12 @@ namespace SqlBackup.Tests
             Assert.NotEqual(default(DateTime), LastBackup(enabled.FileName));
             Assert.Single(Directory.GetFiles(enabledFolder, "Crm-*.zip"));
             Assert.Empty(Directory.GetFiles(disabledFolder));
+
+            var missing = Path.Combine(TestEnv.NewFolder(), "missing.hybak");
+            new JobExecuter2().Execute(missing);
+            var log = File.ReadAllText(Path.Combine(System.Windows.Forms.Application.StartupPath, "Logs", "service.log"));
+            Assert.Contains(corrupt, log);
+            Assert.Contains(missing, log);
         }
     }
 }

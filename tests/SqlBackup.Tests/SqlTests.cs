@@ -35,6 +35,11 @@ namespace SqlBackup.Tests
             var worker = new SqlDbWorker();
             Assert.Equal(new[] { "sales", "stock" }, worker.GetDatabaseList(server, false));
             Assert.Equal(new[] { "master", "model", "msdb", "sales", "stock", "tempdb" }, worker.GetDatabaseList(server, true));
+
+            // Each list gives its connection back to the pool, so the next one reuses it.
+            var port = int.Parse(server.ServerName.Split(',')[1]);
+            Assert.Single(System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections(),
+                c => c.RemoteEndPoint.Port == port && c.State == System.Net.NetworkInformation.TcpState.Established);
         }
 
         [Fact]
@@ -87,6 +92,18 @@ namespace SqlBackup.Tests
 
             Assert.Single(Directory.GetFiles(folder, "sales-*.zip"));
             Assert.Contains("Database 'ghost' does not exist", Log(job));
+        }
+
+        [Fact]
+        public void JobFailsAndKeepsItsArchiveWhenATargetCannotBeCopiedTo()
+        {
+            var job = FolderJob(out var folder, "sales");
+            job.Targets.Items.Insert(0, new TargetSetting { Id = Guid.NewGuid(), TargetType = TargetTypes.Folder, FolderName = Path.Combine(job.FileName, "no folder") });
+            job.Execute();
+
+            var zip = Path.GetFileName(Directory.GetFiles(folder, "sales-*.zip").Single());
+            Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(typeof(JobInfo).Assembly.Location), "Temp", zip)));
+            Assert.Equal(DateTime.MinValue, new JobInfo().Load(job.FileName).LastBackup);
         }
 
         [Fact]

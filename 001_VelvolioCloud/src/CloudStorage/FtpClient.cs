@@ -47,11 +47,10 @@ namespace Velvolio.Cloud.CloudStorage
             request.UsePassive = true;
             var buffer = File.ReadAllBytes(fileName);
             request.ContentLength = buffer.Length;
-            var stream = request.GetRequestStream();
-            stream.Write(buffer, 0, buffer.Length);
-            stream.Close();
-            var response = (FtpWebResponse) request.GetResponse();
-            return response.StatusDescription.StartsWith("226");
+            using (var stream = request.GetRequestStream())
+                stream.Write(buffer, 0, buffer.Length);
+            using (var response = (FtpWebResponse) request.GetResponse())
+                return response.StatusDescription.StartsWith("226");
         }
 
         public void DeleteFile(string filename, string uploadDir = "")

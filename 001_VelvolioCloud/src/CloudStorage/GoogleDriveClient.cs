@@ -136,8 +136,8 @@ namespace Velvolio.Cloud.CloudStorage
                 }
                 catch (Exception)
                 {
-                    // Any error ends paging quietly, so a failure looks the same as "not found".
-                    request.PageToken = null;
+                    // An API error is passed on, so it is not mistaken for "not found".
+                    throw;
                 }
             } while (!String.IsNullOrEmpty(request.PageToken));
 
@@ -167,8 +167,7 @@ namespace Velvolio.Cloud.CloudStorage
         }
 
         /// <summary>
-        /// Returns false both on failure and when a new file was created, because updateFile
-        /// returns null in that case.
+        /// Returns true when the file was created or updated, false when the upload failed.
         /// </summary>
         public bool UploadFile(string fileName, string folder)
         {
@@ -177,7 +176,7 @@ namespace Velvolio.Cloud.CloudStorage
 
         /// <summary>
         /// Lists the children of the folder at path, or of the root when path is empty; an error
-        /// stops paging and returns what was gathered so far.
+        /// is passed on rather than returning a partial list.
         /// </summary>
         public List<FileResult> List(string path)
         {
@@ -211,7 +210,7 @@ namespace Velvolio.Cloud.CloudStorage
                 }
                 catch (Exception)
                 {
-                    request.PageToken = null;
+                    throw;
                 }
             } while (!String.IsNullOrEmpty(request.PageToken));
 
@@ -226,9 +225,9 @@ namespace Velvolio.Cloud.CloudStorage
 
         /// <summary>
         /// Creates a new file in the folder, or in the root when folder is empty; the whole file is
-        /// read into memory first.
+        /// read into memory first. Returns the new file, or null when the upload failed.
         /// </summary>
-        public void UploadFilex(string fileName, string folder)
+        public File UploadFilex(string fileName, string folder)
         {
             var service = GetService();
             var folderId = string.Empty;
@@ -253,7 +252,9 @@ namespace Velvolio.Cloud.CloudStorage
             var buffer = System.IO.File.ReadAllBytes(fileName);
 
             var ms = new MemoryStream(buffer);
-            service.Files.Insert(body, ms, "application/zip").Upload();
+            var insert = service.Files.Insert(body, ms, "application/zip");
+            insert.Upload();
+            return insert.ResponseBody;
         }
 
         private static string GetMimeType(string fileName)
@@ -312,8 +313,7 @@ namespace Velvolio.Cloud.CloudStorage
 
                 if (fileToUpdate == "x")
                 {
-                    UploadFilex(fileName, folder);
-                    return null;
+                    return UploadFilex(fileName, folder);
                 }
                 else
                 {

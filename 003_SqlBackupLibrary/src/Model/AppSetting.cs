@@ -68,11 +68,8 @@ namespace SqlBackup.Library.Model
             if (File.Exists(fileName))
             {
                 var reader = new XmlSerializer(typeof(AppSetting));
-                var file = new StreamReader(fileName);
-                var ret = (AppSetting)reader.Deserialize(file);
-                file.Close();
-                file.Dispose();
-                return ret;
+                using (var file = new StreamReader(fileName))
+                    return (AppSetting)reader.Deserialize(file);
             }
             else
             {

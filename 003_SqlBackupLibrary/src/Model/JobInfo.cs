@@ -38,9 +38,9 @@ namespace SqlBackup.Library.Model
         public static JobInfo Load(this JobInfo jobInfo, string fileName)
         {
             var reader = new XmlSerializer(typeof(JobInfo));
-            var file = new StreamReader(fileName);
-
-            var ret = (JobInfo)reader.Deserialize(file);
+            JobInfo ret;
+            using (var file = new StreamReader(fileName))
+                ret = (JobInfo)reader.Deserialize(file);
             if (ret != null && ret.Targets != null && ret.Targets.Items != null)
             {
                 foreach (var setting in ret.Targets.Items)
@@ -52,8 +52,6 @@ namespace SqlBackup.Library.Model
                 }
             }
 
-            file.Close();
-            file.Dispose();
             // FileName is not stored in the XML, so it is restored from the path.
             ret.FileName = fileName;
             return ret;

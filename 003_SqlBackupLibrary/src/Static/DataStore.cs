@@ -32,10 +32,8 @@ namespace SqlBackup.Library.Static
             else
             {
                 var ser = new XmlSerializer(typeof(ScheduleJobs));
-                StreamReader rdr = new StreamReader(fileName);
-                ScheduleJobs = (ScheduleJobs)ser.Deserialize(rdr);
-                rdr.Close();
-                rdr.Dispose();
+                using (StreamReader rdr = new StreamReader(fileName))
+                    ScheduleJobs = (ScheduleJobs)ser.Deserialize(rdr);
             }
 
             AppSettings = new AppSetting().Load(AppSettingName);

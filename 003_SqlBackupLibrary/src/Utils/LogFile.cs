@@ -22,8 +22,8 @@ namespace SqlBackup.Library.Utils
 
         public void AddLine(string text)
         {
-            // "u" prints yyyy-MM-dd HH:mm:ssZ, which sorts by time as text.
-            _streamWriter.WriteLine("{0} {1}", DateTime.Now.ToString("u"), text);
+            // "u" prints the UTC time as yyyy-MM-dd HH:mm:ssZ, which sorts by time as text.
+            _streamWriter.WriteLine("{0} {1}", DateTime.UtcNow.ToString("u"), text);
             _streamWriter.Flush();
         }
 

@@ -59,8 +59,8 @@ namespace SqlBackup.Library.Utils
 
         /// <summary>
         /// Returns silently if the service exists or the executable is missing beside the
-        /// application. Otherwise it runs the executable with /i through the shell without waiting,
-        /// then starts the service if it is not running.
+        /// application. Otherwise it runs the executable with /i through the shell and waits for
+        /// it, then starts the service if it is not running.
         /// </summary>
         public void Install(string name, string fileName)
         {
@@ -79,7 +79,7 @@ namespace SqlBackup.Library.Utils
                 UseShellExecute = true
             };
 
-            Process.Start(processInfo);
+            Process.Start(processInfo).WaitForExit();
 
             if (IsRuning(name))
                 return;

@@ -194,9 +194,9 @@ namespace SqlBackup.Library.Workers
 
         /// <summary>
         /// Copies every archive to one target, retrying each copy up to maxRetryCount attempts in
-        /// total.
+        /// total; returns false when an archive could not be copied.
         /// </summary>
-        private void Upload(JobInfo jobInfo, LogFile logger, TargetSetting target, Dictionary<string, string> zipFileNames, int maxRetryCount)
+        private bool Upload(JobInfo jobInfo, LogFile logger, TargetSetting target, Dictionary<string, string> zipFileNames, int maxRetryCount)
         {
             ITarget cloudTarget = null;
             if (target.TargetType == TargetTypes.Folder)
@@ -246,9 +246,10 @@ namespace SqlBackup.Library.Workers
             if (cloudTarget == null)
             {
                 logger.AddLine(text.title_err + target.TargetType.ToString());
-                return;
+                return true;
             }
 
+            var copied = true;
             foreach (var item in zipFileNames)
             {
                 bool isSuccessful;
@@ -286,14 +287,15 @@ namespace SqlBackup.Library.Workers
                     {
                         logger.AddError(ex, text.copy_err + item.Key + ", " + item.Value + ", " + target.TargetType.ToString() + ".", true);
                         isSuccessful = false;
-                        // After the last failed attempt the loop ends silently, so a failed copy
-                        // does not fail the job.
                         retry++;
                     }
                 } while (retry < maxRetryCount);
+                // A copy that failed on its last attempt, or reported failure, fails the job.
+                if (!isSuccessful) copied = false;
             }
 
             logger.AddLine(text.copy4);
+            return copied;
         }
 
 
@@ -337,22 +339,32 @@ namespace SqlBackup.Library.Workers
                 if (jobInfo.SqlServer.ServerType == SqlDbWorker.SqlType.MsSql)
                 {
                     var sqlServer = GetServer(jobInfo.SqlServer);
-                    logger.AddLine(text.log7);
-                    var databaseList = CheckDatabaseList(jobInfo);
-                    logger.AddLine(text.log8);
+                    try
+                    {
+                        logger.AddLine(text.log7);
+                        var databaseList = CheckDatabaseList(jobInfo);
+                        logger.AddLine(text.log8);
 
-                    dbFileNames = BackupJob(tmpFolder, logger, databaseList, sqlServer, (jobInfo.BackupType == BackupTypes.Script));
-                    logger.AddLine(text.log9);
+                        dbFileNames = BackupJob(tmpFolder, logger, databaseList, sqlServer, (jobInfo.BackupType == BackupTypes.Script));
+                        logger.AddLine(text.log9);
+                    }
+                    finally
+                    {
+                        sqlServer.ConnectionContext.Disconnect();
+                    }
                 }
 
                 logger.AddLine(text.log10);
                 Dictionary<string, string> zipFileNames = ZipFiles(logger, dbFileNames, jobInfo.ZipSetting, jobInfo.ZipPassword);
 
                 logger.AddLine(text.log11);
+                var copied = true;
                 foreach (var target in jobInfo.Targets.Items)
-                    Upload(jobInfo, logger, target, zipFileNames, jobInfo.RetryCount);
+                    copied &= Upload(jobInfo, logger, target, zipFileNames, jobInfo.RetryCount);
 
-                // Local archives are removed only after all targets have been processed.
+                // Local archives are removed only after every target has them; else they stay in
+                // the temp folder and the job fails.
+                if (!copied) throw new Exception(text.copy_err + string.Join(", ", zipFileNames.Values));
                 foreach (var item in zipFileNames)
                     File.Delete(item.Value);
                 logger.AddLine(text.log12);

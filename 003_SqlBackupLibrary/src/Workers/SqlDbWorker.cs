@@ -88,16 +88,19 @@ namespace SqlBackup.Library.Workers
                 {
                     var conn = GetMsSqlConn(config.ServerName, config.IntegratedSecurity, config.UserName, config.Password);
                     if (conn == null) return null;
-                    conn.Open();
-                    // dbid above 4 excludes master, tempdb, model and msdb, the four system
-                    // databases.
-                    string sql = string.Format("SELECT [name] FROM master.dbo.sysdatabases {0} ORDER BY [name]", showSystem ? "" : "WHERE dbid > 4");
-                    using (var reader = new SqlCommand(sql, conn).ExecuteReader())
+                    using (conn)
                     {
-                        while (reader.Read())
+                        conn.Open();
+                        // dbid above 4 excludes master, tempdb, model and msdb, the four system
+                        // databases.
+                        string sql = string.Format("SELECT [name] FROM master.dbo.sysdatabases {0} ORDER BY [name]", showSystem ? "" : "WHERE dbid > 4");
+                        using (var reader = new SqlCommand(sql, conn).ExecuteReader())
                         {
-                            var databaseName = reader.GetString(0);
-                            result.Add(databaseName);
+                            while (reader.Read())
+                            {
+                                var databaseName = reader.GetString(0);
+                                result.Add(databaseName);
+                            }
                         }
                     }
                 }

@@ -223,7 +223,9 @@ namespace Velvolio.Cloud.CloudStorage
                 }
             }
 
-            // An empty file never enters the loop, so the commit is sent with an empty upload id.
+            // An empty file never enters the loop, so it is opened with one empty chunk.
+            if (counter == 0)
+                uploadId = Put(ApiContentUrl + "chunked_upload", new byte[0]).ParseJson<DropBoxChunkedUpload>().UploadId;
             return Post(ApiContentUrl + string.Format("commit_chunked_upload/auto/{0}", path), new Dictionary<string, string>
             {
                 { "upload_id", uploadId }
