@@ -380,8 +380,7 @@ namespace SqlBackup
         /// <summary>
         /// Public so that a file can be opened from outside the form. Load errors are caught here
         /// and shown as a message, so the catch in Open is reached only by exceptions thrown before
-        /// this point. The database list, the one step that reaches the server, comes last, so the
-        /// labels already show the loaded job should it fail.
+        /// this point.
         /// </summary>
         public void OpenFile(string fileName)
         {
@@ -394,11 +393,11 @@ namespace SqlBackup
                 chkAll.Checked = _jobInfo.AllNonSystemDbs;
                 chkSchedule.Checked = _jobInfo.ScheduleSetting.Enabled;
                 chkNotify.Checked = _jobInfo.MailSetting.Enabled;
+                LoadDatabases();
                 UpdateTitle();
                 UpdateTargetText();
                 SetSchedule();
                 SetNotify();
-                LoadDatabases();
             }
             catch (Exception)
             {
