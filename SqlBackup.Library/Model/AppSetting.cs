@@ -1,10 +1,16 @@
 using Velvolio.Library2.Utils;
 using System.IO;
 using System.Xml.Serialization;
+using System.Security.Cryptography;
+using System.Windows;
+using System.Windows.Forms;
 
 namespace SqlBackup.Library.Model
 {
-    public partial class AppSetting
+    /// <summary>
+    /// DataStore calls Load on it.
+    /// </summary>
+    public class AppSetting
     {
         public string Language { get; set; }
 
