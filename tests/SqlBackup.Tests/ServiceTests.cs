@@ -43,14 +43,14 @@ namespace SqlBackup.Tests
             var enabled = ScheduledJob(enabledFolder, true);
             ScheduledJob(disabledFolder, false);
 
-            var service = new Service1();
-            typeof(Service1).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, new object[] { new string[0] });
+            var service = new SqlBackupService();
+            typeof(SqlBackupService).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, new object[] { new string[0] });
             // OnStop leaves the timers running, so they are stopped here for the later tests.
-            System.Timers.Timer Timer(string name) => (System.Timers.Timer)typeof(Service1).GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(service);
-            foreach (var timer in new[] { "TmrEposta", "TmrHourly" })
+            System.Timers.Timer Timer(string name) => (System.Timers.Timer)typeof(SqlBackupService).GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(service);
+            foreach (var timer in new[] { "TmrMinute", "TmrHourly" })
                 Timer(timer).Stop();
             // The minute timer's next tick falls at the start of a minute.
-            Assert.InRange(DateTime.Now.AddMilliseconds(Timer("TmrEposta").Interval).Second, 0, 1);
+            Assert.InRange(DateTime.Now.AddMilliseconds(Timer("TmrMinute").Interval).Second, 0, 1);
 
             // LastBackup is saved after the copy and before the service restart that Mono cannot do.
             for (var i = 0; i < 600 && Directory.GetFiles(enabledFolder).Length == 0; i++)
@@ -62,7 +62,7 @@ namespace SqlBackup.Tests
             Assert.Empty(Directory.GetFiles(disabledFolder));
 
             var missing = Path.Combine(TestEnv.NewFolder(), "missing.hybak");
-            new JobExecuter2().Execute(missing);
+            new JobExecuter().Execute(missing);
             var log = File.ReadAllText(Path.Combine(System.Windows.Forms.Application.StartupPath, "Logs", "service.log"));
             Assert.Contains(corrupt, log);
             Assert.Contains(missing, log);

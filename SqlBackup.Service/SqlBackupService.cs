@@ -15,14 +15,14 @@ namespace SqlBackup.Service
     /// <summary>
     /// Hosts the timers that reload the job list and start each enabled job on its own thread.
     /// </summary>
-    public class Service1 : ServiceBase
+    public class SqlBackupService : ServiceBase
     {
-        public Service1()
+        public SqlBackupService()
         {
             InitializeComponent();
             // Checked every minute so a job's hour and minute can match the clock once.
-            TmrEposta = new Timer { Interval = 60*1000 };//one minute.
-            TmrEposta.Elapsed += TmrEposta_Elapsed;
+            TmrMinute = new Timer { Interval = 60*1000 };//one minute.
+            TmrMinute.Elapsed += TmrMinute_Elapsed;
 
             TmrHourly = new Timer { Interval = 60 * 60 * 1000 };//one hour.
             TmrHourly.Elapsed += TmrHourly_Elapsed;
@@ -30,13 +30,13 @@ namespace SqlBackup.Service
             TmrLicence = new Timer { Interval = 60 * 60 * 1000 };//one hour.
             TmrLicence.Elapsed += TmrLicence_Elapsed;
 
-            // Its handler is empty, and it is never started in the shown code.
+            // Its handler is empty, and it is never started.
             TmrLicenceStart = new Timer { Interval = 5 * 60 * 1000 };//five minutes
             TmrLicenceStart.Elapsed += TmrLicenceStart_Elapsed;
         }
 
         private Timer TmrHourly { get; set; }
-        private Timer TmrEposta { get; set; }
+        private Timer TmrMinute { get; set; }
 
         private Timer TmrLicence { get; set; }
         private Timer TmrLicenceStart { get; set; }
@@ -47,10 +47,10 @@ namespace SqlBackup.Service
             try
             {
                 //Register per-minute job.
-                TmrEposta.Enabled = true;
-                TmrEposta.Start();
+                TmrMinute.Enabled = true;
+                TmrMinute.Start();
                 // Runs one check right away instead of waiting for the first interval.
-                TmrEposta_Elapsed(TmrEposta, null);
+                TmrMinute_Elapsed(TmrMinute, null);
                 //Register hourly job.
                 TmrHourly.Enabled = true;
                 TmrHourly.Start();
@@ -87,7 +87,7 @@ namespace SqlBackup.Service
                             {
                                 // Each job runs on its own thread so one slow backup does not hold up
                                 // the others or the timer.
-                                var thread = new Thread(new JobExecuter2().Execute);
+                                var thread = new Thread(new JobExecuter().Execute);
                                 thread.Start(jobInfo.FileName);
                             }
                         }
@@ -109,10 +109,10 @@ namespace SqlBackup.Service
             }
         }
 
-        private void TmrEposta_Elapsed(object sender, ElapsedEventArgs e)
+        private void TmrMinute_Elapsed(object sender, ElapsedEventArgs e)
         {
             // Pauses the timer during the pass; restarted in finally.
-            TmrEposta.Enabled = false;
+            TmrMinute.Enabled = false;
             try
             {
                 DataStore.Load();
@@ -130,7 +130,7 @@ namespace SqlBackup.Service
                                 // that time; a tick falls within every minute.
                                 if (jobInfo.ScheduleSetting.Hour == DateTime.Now.Hour && jobInfo.ScheduleSetting.Minute == DateTime.Now.Minute)
                                 {
-                                    var thread = new Thread(new JobExecuter2().Execute);
+                                    var thread = new Thread(new JobExecuter().Execute);
                                     thread.Start(jobInfo.FileName);
                                 }
                             }
@@ -152,8 +152,8 @@ namespace SqlBackup.Service
                 // Restarting here keeps the timer running even if loading or starting jobs threw.
                 // The next tick is set for the start of the next minute, so the time a pass takes
                 // does not add up and no minute is skipped.
-                TmrEposta.Interval = (60 - DateTime.Now.Second) * 1000;
-                TmrEposta.Enabled = true;
+                TmrMinute.Interval = (60 - DateTime.Now.Second) * 1000;
+                TmrMinute.Enabled = true;
             }
         }
 

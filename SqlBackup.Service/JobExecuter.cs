@@ -3,7 +3,7 @@ using SqlBackup.Library.Model;
 
 namespace SqlBackup.Service
 {
-    public class JobExecuter2
+    public class JobExecuter
     {
         public void Execute(object o)
         {
