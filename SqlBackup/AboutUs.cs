@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace SqlBackup
 {
     /// <summary>
-    /// Shows the library assembly's attributes, read through GoogleAnalytics.
+    /// Shows the library assembly's attributes, read through AssemblyInfo.
     /// </summary>
     public partial class AboutUs : Form
     {
@@ -16,7 +16,7 @@ namespace SqlBackup
 
         private void AboutUs_Load(object sender, EventArgs e)
         {
-            var info = new GoogleAnalytics();
+            var info = new AssemblyInfo();
             lblTitle.Text = info.AssemblyTitle;
             lblDescription.Text = info.AssemblyDescription;
             lblProductValue.Text = info.AssemblyProduct;

@@ -56,11 +56,11 @@ namespace SqlBackup.Library.Model
         /// <summary>
         /// StreamWriter replaces any existing file rather than appending to it.
         /// </summary>
-        public static void Save(this AppSetting jobInfo, string fileName)
+        public static void Save(this AppSetting appSetting, string fileName)
         {
             var writer = new XmlSerializer(typeof(AppSetting));
             var file = new StreamWriter(fileName);
-            writer.Serialize(file, jobInfo);
+            writer.Serialize(file, appSetting);
             file.Close();
             file.Dispose();
         }
@@ -69,7 +69,7 @@ namespace SqlBackup.Library.Model
         /// A missing file is not an error: a new setting with this machine's hardware id is created
         /// and written at once, so later loads return that same Hid.
         /// </summary>
-        public static AppSetting Load(this AppSetting jobInfo, string fileName)
+        public static AppSetting Load(this AppSetting appSetting, string fileName)
         {
             if (File.Exists(fileName))
             {

@@ -59,8 +59,7 @@ namespace SqlBackup.Library.Model
 
         public static void Execute(this JobInfo job)
         {
-            var wt = new JobWorker();
-            wt.Execute(job);
+            new JobWorker().Execute(job);
         }
     }
     public class JobInfo

@@ -55,26 +55,26 @@ namespace SqlBackup.Library.Static
             if (!restart) return;
 
             var serviceManager = new ServiceManager();
-            if (serviceManager.IsInstalled("SqlBackup Service"))
+            if (serviceManager.IsInstalled(Consts.ServiceName))
             {
                 // Stops repeatedly, waiting a second each time, until the service reports it is no
                 // longer running.
-                while (serviceManager.IsRuning("SqlBackup Service"))
+                while (serviceManager.IsRunning(Consts.ServiceName))
                 {
-                    serviceManager.Stop("SqlBackup Service");
+                    serviceManager.Stop(Consts.ServiceName);
                     Thread.Sleep(1000);
                 }
-                serviceManager.Run("SqlBackup Service");
+                serviceManager.Run(Consts.ServiceName);
                 Thread.Sleep(1000);
             }
             else
             {
-                serviceManager.Install("SqlBackup Service", "SqlBackup.Service.exe");
+                serviceManager.Install(Consts.ServiceName, Consts.ServiceFileName);
                 Thread.Sleep(1000);
             }
             // Final check starts the service if it is still not running after start or install.
-            if (!serviceManager.IsRuning("SqlBackup Service"))
-                serviceManager.Run("SqlBackup Service");
+            if (!serviceManager.IsRunning(Consts.ServiceName))
+                serviceManager.Run(Consts.ServiceName);
         }
 
         public static void AddOrUpdate(string name, string fileName, bool restart)

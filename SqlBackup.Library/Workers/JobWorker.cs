@@ -121,7 +121,7 @@ namespace SqlBackup.Library.Workers
         /// </summary>
         private Dictionary<string, string> BackupJob(string tmpFolder, LogFile logger, List<string> databaseList, Server server, bool script)
         {
-            var backuped = 0;
+            var failed = 0;
             var result = new Dictionary<string, string>();
             foreach (var dbName in databaseList)
             {
@@ -136,14 +136,12 @@ namespace SqlBackup.Library.Workers
                 catch (Exception ex)
                 {
                     logger.AddError(ex, text.backup_err + dbName, true);
-                    // Despite its name, this counts failures, compared against the list size
-                    // below.
-                    backuped++;
+                    failed++;
                 }
             }
 
             // An empty database list also throws, since zero failures equal a count of zero.
-            if (backuped == databaseList.Count) throw new Exception(text.sql_err4);
+            if (failed == databaseList.Count) throw new Exception(text.sql_err4);
             return result;
         }
 
@@ -232,7 +230,7 @@ namespace SqlBackup.Library.Workers
                         item.AccessToken = token.AccessToken;
                         item.RefreshToken = token.RefreshToken;
                         item.TokenType = token.TokenType;
-                        item.ExpiresIn = (long)token.Expires;
+                        item.ExpiresIn = token.Expires;
                     }
                 }
 
