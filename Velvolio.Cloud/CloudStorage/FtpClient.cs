@@ -90,7 +90,7 @@ namespace Velvolio.Cloud.CloudStorage
 
             var response = (FtpWebResponse) fRequest.GetResponse();
             var reader = new StreamReader(response.GetResponseStream());
-            var tmp = reader.ReadToEnd();
+            var listing = reader.ReadToEnd();
             reader.Close();
             response.Close();
 
@@ -100,13 +100,12 @@ namespace Velvolio.Cloud.CloudStorage
             dirList.Add("..");
 
 
-            var dr = tmp;
-            var drarr = dr.Split(new[] {"\r\n"}, StringSplitOptions.RemoveEmptyEntries);
-            foreach (var dr2 in drarr)
+            var lines = listing.Split(new[] {"\r\n"}, StringSplitOptions.RemoveEmptyEntries);
+            foreach (var line in lines)
             {
                 // Skips the 24 leading characters of date and time, leaving a column that holds
                 // "<dir>" for folders.
-                var filedata = dr2.Remove(0, 24);
+                var filedata = line.Remove(0, 24);
                 var isdir = filedata.Substring(0, 5).Equals("<dir>", StringComparison.InvariantCultureIgnoreCase)
                     ? 1
                     : 0;
@@ -133,19 +132,18 @@ namespace Velvolio.Cloud.CloudStorage
 
             var response = (FtpWebResponse) request.GetResponse();
             var reader = new StreamReader(response.GetResponseStream());
-            var tmp = reader.ReadToEnd();
+            var listing = reader.ReadToEnd();
             reader.Close();
             response.Close();
 
             var fileInfos = new List<FtpFileInfo>();
 
 
-            var dr = tmp;
-            var drarr = dr.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-            foreach (var dr2 in drarr)
+            var lines = listing.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            foreach (var line in lines)
             {
-                var sdatetime = DateTime.Parse(dr2.Substring(0, 17), CultureInfo.GetCultureInfo("en-us"));
-                var filedata = dr2.Remove(0, 24);
+                var sdatetime = DateTime.Parse(line.Substring(0, 17), CultureInfo.GetCultureInfo("en-us"));
+                var filedata = line.Remove(0, 24);
                 var isdir = filedata.Substring(0, 5).Equals("<dir>", StringComparison.InvariantCultureIgnoreCase)
                     ? 1
                     : 0;

@@ -49,8 +49,7 @@ namespace Velvolio.Cloud.CloudStorage
         /// </summary>
         public UserCredential Authenticate(Velvolio.Cloud.Model.TargetSetting target)
         {
-            UserCredential credential;
-            credential = GoogleWebAuthorizationBroker.AuthorizeAsync(
+            return GoogleWebAuthorizationBroker.AuthorizeAsync(
                 new ClientSecrets
                 {
                     ClientId = _clientId,
@@ -59,13 +58,11 @@ namespace Velvolio.Cloud.CloudStorage
                 new[] { Scope.Drive },
                 "user",
                 CancellationToken.None, new Velvolio.Cloud.Model.GoogleDriveDataStore(target)).Result;
-            return credential;
         }
 
         public void AuthenticateAndSet(Velvolio.Cloud.Model.TargetSetting target)
         {
-            UserCredential credential;
-            credential = GoogleWebAuthorizationBroker.AuthorizeAsync(
+            Credential = GoogleWebAuthorizationBroker.AuthorizeAsync(
                 new ClientSecrets
                 {
                     ClientId = _clientId,
@@ -74,7 +71,6 @@ namespace Velvolio.Cloud.CloudStorage
                 new[] { Scope.Drive },
                 "user",
                 CancellationToken.None, new Velvolio.Cloud.Model.GoogleDriveDataStore(target)).Result;
-            Credential = credential;
         }
 
         private DriveService GetService()
@@ -171,7 +167,7 @@ namespace Velvolio.Cloud.CloudStorage
         /// </summary>
         public bool UploadFile(string fileName, string folder)
         {
-            return updateFile(folder, fileName) != null;
+            return UpdateFile(folder, fileName) != null;
         }
 
         /// <summary>
@@ -227,7 +223,7 @@ namespace Velvolio.Cloud.CloudStorage
         /// Creates a new file in the folder, or in the root when folder is empty; the whole file is
         /// read into memory first. Returns the new file, or null when the upload failed.
         /// </summary>
-        public File UploadFilex(string fileName, string folder)
+        public File UploadNewFile(string fileName, string folder)
         {
             var service = GetService();
             var folderId = string.Empty;
@@ -274,7 +270,7 @@ namespace Velvolio.Cloud.CloudStorage
         /// Replaces the content of an existing file whose title is this file's name, or creates
         /// a new one when none matches.
         /// </summary>
-        public File updateFile(string folder, string fileName)
+        public File UpdateFile(string folder, string fileName)
         {
             var service = GetService();
 
@@ -313,7 +309,7 @@ namespace Velvolio.Cloud.CloudStorage
 
                 if (fileToUpdate == "x")
                 {
-                    return UploadFilex(fileName, folder);
+                    return UploadNewFile(fileName, folder);
                 }
                 else
                 {

@@ -87,14 +87,14 @@ namespace Velvolio.Cloud.CloudStorage
             if (path.Contains("/"))
             {
                 string parentPath = "";
-                var b = path.Split('/');
-                for (int i = 0; i < b.Length - 1; i++)
+                var parts = path.Split('/');
+                for (int i = 0; i < parts.Length - 1; i++)
                 {
                     if (!parentPath.IsEmpty()) parentPath += "/";
-                    parentPath += b[i];
+                    parentPath += parts[i];
                 }
 
-                path = b[b.Length - 1];
+                path = parts[parts.Length - 1];
 
                 parent = ":/" + parentPath + ":";
             }
@@ -106,12 +106,12 @@ namespace Velvolio.Cloud.CloudStorage
 
         public void DeleteFolder(string path)
         {
-            Delete("https://api.onedrive.com/v1.0/drive/root:/" + path);
+            Delete(ApiUrl + "drive/root:/" + path);
         }
 
         public OneDriveUpload DeleteFile(string file, string path)
         {
-            var v = Delete("https://api.onedrive.com/v1.0/drive/root:" + path + "/" + file);
+            var v = Delete(ApiUrl + "drive/root:" + path + "/" + file);
             if (!v.IsEmpty())
                 return v.ParseJson<OneDriveUpload>();
             return new OneDriveUpload() {Ok = true, Error = new OneDriveUploadError()};
@@ -124,7 +124,7 @@ namespace Velvolio.Cloud.CloudStorage
         {
             try
             {
-                return Get("https://api.onedrive.com/v1.0/drive/root:/" + path, null).ParseJson<OneDriveFile>();
+                return Get(ApiUrl + "drive/root:/" + path, null).ParseJson<OneDriveFile>();
             }
             catch (Exception)
             {
@@ -149,10 +149,10 @@ namespace Velvolio.Cloud.CloudStorage
             if (IsFolderExist(path) == null)
                 CreateFolder(path);
 
-            var id = new FileInfo(fileName).Name;
+            var name = new FileInfo(fileName).Name;
             if (!path.IsEmpty() && path != "/")
                 path += "/";
-            path += id;
+            path += name;
 
             var session = CreateSession(path);
             if (session.Error != null)

@@ -172,14 +172,14 @@ namespace Velvolio.Cloud.CloudStorage
             var uploadId = string.Empty;
             var counter = 0;
             var offset = 0;
-            var id = new FileInfo(fileName).Name;
+            var name = new FileInfo(fileName).Name;
             // A null path becomes empty so the concatenation below does not start from null; an
             // empty path puts the file at the root with no leading slash.
             if (path.IsEmpty())
                 path = "";
             if (!path.IsEmpty())
                 path += "/";
-            path += id;
+            path += name;
 
             using (var f = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
