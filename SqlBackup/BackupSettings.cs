@@ -15,16 +15,16 @@ namespace SqlBackup
         /// <summary>
         /// The whole job, set by the caller; Save changes it in place.
         /// </summary>
-        public JobInfo BackupTarget { get; set; }
+        public JobInfo JobInfo { get; set; }
 
         private void BackupSettings_Load(object sender, EventArgs e)
         {
             // The list items follow the order of BackupTypes: BakFile, Script.
-            cmbBackupType.SelectedIndex = (int)BackupTarget.BackupType;
-            txtZipPassword.Text = BackupTarget.ZipPassword;
-            numRetryCount.Value = Math.Max(BackupTarget.RetryCount, 0);
+            cmbBackupType.SelectedIndex = (int)JobInfo.BackupType;
+            txtZipPassword.Text = JobInfo.ZipPassword;
+            numRetryCount.Value = Math.Max(JobInfo.RetryCount, 0);
             // One value for every target; the first target's is shown.
-            numKeepDays.Value = Math.Max(BackupTarget.Targets.Items.Select(d => d.KeepDays).FirstOrDefault(), 0);
+            numKeepDays.Value = Math.Max(JobInfo.Targets.Items.Select(d => d.KeepDays).FirstOrDefault(), 0);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -34,10 +34,10 @@ namespace SqlBackup
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            BackupTarget.BackupType = (BackupTypes)cmbBackupType.SelectedIndex;
-            BackupTarget.ZipPassword = txtZipPassword.Text;
-            BackupTarget.RetryCount = (int)numRetryCount.Value;
-            foreach (var target in BackupTarget.Targets.Items)
+            JobInfo.BackupType = (BackupTypes)cmbBackupType.SelectedIndex;
+            JobInfo.ZipPassword = txtZipPassword.Text;
+            JobInfo.RetryCount = (int)numRetryCount.Value;
+            foreach (var target in JobInfo.Targets.Items)
                 target.KeepDays = (int)numKeepDays.Value;
             DialogResult = DialogResult.Yes;
         }

@@ -22,7 +22,7 @@ namespace SqlBackup
             this.btnSave = new System.Windows.Forms.ToolStripButton();
             this.btnExecute = new System.Windows.Forms.Button();
             this.pnlServer = new System.Windows.Forms.GroupBox();
-            this.frmBackupSetting = new System.Windows.Forms.Button();
+            this.btnBackupSettings = new System.Windows.Forms.Button();
             this.chkShowSystem = new System.Windows.Forms.CheckBox();
             this.chkAll = new System.Windows.Forms.CheckBox();
             this.btnConnect = new System.Windows.Forms.Button();
@@ -119,7 +119,7 @@ namespace SqlBackup
             // 
             // pnlServer
             // 
-            this.pnlServer.Controls.Add(this.frmBackupSetting);
+            this.pnlServer.Controls.Add(this.btnBackupSettings);
             this.pnlServer.Controls.Add(this.chkShowSystem);
             this.pnlServer.Controls.Add(this.chkAll);
             this.pnlServer.Controls.Add(this.btnConnect);
@@ -131,15 +131,15 @@ namespace SqlBackup
             this.pnlServer.TabStop = false;
             this.pnlServer.Text = "SQL Server";
             // 
-            // frmBackupSetting
+            // btnBackupSettings
             // 
-            this.frmBackupSetting.Location = new System.Drawing.Point(7, 303);
-            this.frmBackupSetting.Name = "frmBackupSetting";
-            this.frmBackupSetting.Size = new System.Drawing.Size(211, 31);
-            this.frmBackupSetting.TabIndex = 4;
-            this.frmBackupSetting.Text = "Backup Settings";
-            this.frmBackupSetting.UseVisualStyleBackColor = true;
-            this.frmBackupSetting.Click += new System.EventHandler(this.frmBackupSetting_Click);
+            this.btnBackupSettings.Location = new System.Drawing.Point(7, 303);
+            this.btnBackupSettings.Name = "btnBackupSettings";
+            this.btnBackupSettings.Size = new System.Drawing.Size(211, 31);
+            this.btnBackupSettings.TabIndex = 4;
+            this.btnBackupSettings.Text = "Backup Settings";
+            this.btnBackupSettings.UseVisualStyleBackColor = true;
+            this.btnBackupSettings.Click += new System.EventHandler(this.btnBackupSettings_Click);
             // 
             // chkShowSystem
             // 
@@ -488,7 +488,7 @@ namespace SqlBackup
         private System.Windows.Forms.CheckedListBox chkList;
         private System.Windows.Forms.CheckBox chkShowSystem;
         private System.Windows.Forms.CheckBox chkAll;
-        private System.Windows.Forms.Button frmBackupSetting;
+        private System.Windows.Forms.Button btnBackupSettings;
         private System.Windows.Forms.Button btnSetSchedule;
         private System.Windows.Forms.Button btnNotify;
         private System.Windows.Forms.SaveFileDialog saveFile;

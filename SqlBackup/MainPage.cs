@@ -169,44 +169,44 @@ namespace SqlBackup
             pnlTargets.Controls.Add(lblTargetInfo);
             if (_jobInfo.Targets.Items.Count > 0)
             {
-                int item = 0;
-                foreach (TargetSetting items in _jobInfo.Targets.Items)
+                int index = 0;
+                foreach (TargetSetting target in _jobInfo.Targets.Items)
                 {
                     UITarget targetUi = new UITarget
                     {
-                        TargetIndex = item
+                        TargetIndex = index
                     };
-                    if (items.TargetType == TargetTypes.Folder)
+                    if (target.TargetType == TargetTypes.Folder)
                     {
                         targetUi.Title = Resources.manager_folder + " " + Resources.backup;
-                        targetUi.Description = items.FolderName;
+                        targetUi.Description = target.FolderName;
                     }
-                    else if (items.TargetType == TargetTypes.Ftp)
+                    else if (target.TargetType == TargetTypes.Ftp)
                     {
                         targetUi.Title = Resources.manager_ftp + " " + Resources.backup;
-                        targetUi.Description = "ftp://" + items.FtpServerName + "/" + items.FolderName;
+                        targetUi.Description = "ftp://" + target.FtpServerName + "/" + target.FolderName;
                     }
-                    else if (items.TargetType == TargetTypes.DropBox)
+                    else if (target.TargetType == TargetTypes.DropBox)
                     {
                         targetUi.Title = Resources.manager_dropbox + " " + Resources.backup;
                         // An empty folder name on a cloud target is shown as the root, "/".
-                        targetUi.Description = Resources.manager_dropbox + ": " + (items.FolderName.IsEmpty() ? "/" : items.FolderName);
+                        targetUi.Description = Resources.manager_dropbox + ": " + (target.FolderName.IsEmpty() ? "/" : target.FolderName);
                     }
-                    else if (items.TargetType == TargetTypes.GoogleDrive)
+                    else if (target.TargetType == TargetTypes.GoogleDrive)
                     {
                         targetUi.Title = Resources.manager_google + " " + Resources.backup;
-                        targetUi.Description = Resources.manager_google + ": " + (items.FolderName.IsEmpty() ? "/" : items.FolderName);
+                        targetUi.Description = Resources.manager_google + ": " + (target.FolderName.IsEmpty() ? "/" : target.FolderName);
                     }
-                    else if (items.TargetType == TargetTypes.OneDrive)
+                    else if (target.TargetType == TargetTypes.OneDrive)
                     {
                         targetUi.Title = Resources.manager_onedrive + " " + Resources.backup;
-                        targetUi.Description = Resources.manager_onedrive + ": " + (items.FolderName.IsEmpty() ? "/" : items.FolderName);
+                        targetUi.Description = Resources.manager_onedrive + ": " + (target.FolderName.IsEmpty() ? "/" : target.FolderName);
                     }
 
                     targetUi.OnDeleteClicked += targetUi_OnDeleteClicked;
                     targetUi.OnTitleClicked += targetUi_OnTitleClicked;
                     pnlTargets.Controls.Add(targetUi);
-                    item++;
+                    index++;
                 }
             }
         }
@@ -448,7 +448,7 @@ namespace SqlBackup
                 MessageBox.Show(Resources.err_save_3, Resources.title_save, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
-            else if (saveas == true)
+            else if (saveas)
             {
                 if (saveFile.ShowDialog() != DialogResult.OK)
                     return false;
@@ -537,12 +537,12 @@ namespace SqlBackup
             }
         }
 
-        private void frmBackupSetting_Click(object sender, EventArgs e)
+        private void btnBackupSettings_Click(object sender, EventArgs e)
         {
             // This dialog is handed the whole job and may change it directly; this form only marks
             // the job as changed on Yes.
             BackupSettings settings = new BackupSettings();
-            settings.BackupTarget = _jobInfo;
+            settings.JobInfo = _jobInfo;
             if (settings.ShowDialog() == DialogResult.Yes)
             {
                 _jobInfo.Changed = true;

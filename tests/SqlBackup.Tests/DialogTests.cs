@@ -114,7 +114,7 @@ namespace SqlBackup.Tests
         {
             var page = NewPage();
             Job(page).Targets.Items.Add(new TargetSetting());
-            Answer<BackupSettings>(() => Call(page, "frmBackupSetting_Click"), f =>
+            Answer<BackupSettings>(() => Call(page, "btnBackupSettings_Click"), f =>
             {
                 C<ComboBox>(f, "cmbBackupType").SelectedIndex = 1;
                 C<TextBox>(f, "txtZipPassword").Text = "zip";
