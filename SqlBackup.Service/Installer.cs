@@ -44,7 +44,7 @@ namespace SqlBackup.Service
 
             // Name registered with the service control manager; uninstall needs the same name to
             // find the service.
-            _serviceInstaller.ServiceName = SqlBackup.Library.Consts.ServiceName;
+            _serviceInstaller.ServiceName = "SqlBackup Service";
             try
             {
                 Installers.Add(_serviceInstaller);

@@ -15,7 +15,7 @@ namespace SqlBackup.Service
         /// </summary>
         private static void Launch()
         {
-            ServiceBase.Run(new SqlBackupService());
+            ServiceBase.Run(new Service1());
         }
 
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace SqlBackup
 {
     /// <summary>
-    /// Shows the library assembly's attributes, read through AssemblyInfo.
+    /// Shows the library assembly's attributes, read through GoogleAnalytics.
     /// </summary>
     public partial class AboutUs : Form
     {
@@ -16,7 +16,7 @@ namespace SqlBackup
 
         private void AboutUs_Load(object sender, EventArgs e)
         {
-            var info = new AssemblyInfo();
+            var info = new GoogleAnalytics();
             lblTitle.Text = info.AssemblyTitle;
             lblDescription.Text = info.AssemblyDescription;
             lblProductValue.Text = info.AssemblyProduct;

@@ -448,7 +448,7 @@ namespace SqlBackup
                 MessageBox.Show(Resources.err_save_3, Resources.title_save, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
-            else if (saveas)
+            else if (saveas == true)
             {
                 if (saveFile.ShowDialog() != DialogResult.OK)
                     return false;

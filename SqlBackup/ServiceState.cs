@@ -31,7 +31,7 @@ namespace SqlBackup
                 lblError.Text = "";
                 action?.Invoke();
                 var installed = _serviceManager.IsInstalled(Consts.ServiceName);
-                var running = installed && _serviceManager.IsRunning(Consts.ServiceName);
+                var running = installed && _serviceManager.IsRuning(Consts.ServiceName);
                 lblInstalledValue.Text = installed ? "Yes" : "No";
                 lblRunningValue.Text = running ? "Yes" : "No";
                 btnInstall.Enabled = !installed;

@@ -55,26 +55,26 @@ namespace SqlBackup.Library.Static
             if (!restart) return;
 
             var serviceManager = new ServiceManager();
-            if (serviceManager.IsInstalled(Consts.ServiceName))
+            if (serviceManager.IsInstalled("SqlBackup Service"))
             {
                 // Stops repeatedly, waiting a second each time, until the service reports it is no
                 // longer running.
-                while (serviceManager.IsRunning(Consts.ServiceName))
+                while (serviceManager.IsRuning("SqlBackup Service"))
                 {
-                    serviceManager.Stop(Consts.ServiceName);
+                    serviceManager.Stop("SqlBackup Service");
                     Thread.Sleep(1000);
                 }
-                serviceManager.Run(Consts.ServiceName);
+                serviceManager.Run("SqlBackup Service");
                 Thread.Sleep(1000);
             }
             else
             {
-                serviceManager.Install(Consts.ServiceName, Consts.ServiceFileName);
+                serviceManager.Install("SqlBackup Service", "SqlBackup.Service.exe");
                 Thread.Sleep(1000);
             }
             // Final check starts the service if it is still not running after start or install.
-            if (!serviceManager.IsRunning(Consts.ServiceName))
-                serviceManager.Run(Consts.ServiceName);
+            if (!serviceManager.IsRuning("SqlBackup Service"))
+                serviceManager.Run("SqlBackup Service");
         }
 
         public static void AddOrUpdate(string name, string fileName, bool restart)

@@ -20,7 +20,7 @@ namespace SqlBackup.Library.Utils
             return serviceController.Count(s => s.ServiceName == name) > 0;
         }
 
-        public bool IsRunning(string name)
+        public bool IsRuning(string name)
         {
             var serviceController = ServiceController.GetServices();
             var service = serviceController.FirstOrDefault(s => s.ServiceName == name);
@@ -81,7 +81,7 @@ namespace SqlBackup.Library.Utils
 
             Process.Start(processInfo).WaitForExit();
 
-            if (IsRunning(name))
+            if (IsRuning(name))
                 return;
 
             Run(name);

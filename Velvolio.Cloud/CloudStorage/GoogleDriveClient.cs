@@ -167,7 +167,7 @@ namespace Velvolio.Cloud.CloudStorage
         /// </summary>
         public bool UploadFile(string fileName, string folder)
         {
-            return UpdateFile(folder, fileName) != null;
+            return updateFile(folder, fileName) != null;
         }
 
         /// <summary>
@@ -270,7 +270,7 @@ namespace Velvolio.Cloud.CloudStorage
         /// Replaces the content of an existing file whose title is this file's name, or creates
         /// a new one when none matches.
         /// </summary>
-        public File UpdateFile(string folder, string fileName)
+        public File updateFile(string folder, string fileName)
         {
             var service = GetService();
 

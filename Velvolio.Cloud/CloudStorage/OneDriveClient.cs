@@ -106,12 +106,12 @@ namespace Velvolio.Cloud.CloudStorage
 
         public void DeleteFolder(string path)
         {
-            Delete(ApiUrl + "drive/root:/" + path);
+            Delete("https://api.onedrive.com/v1.0/drive/root:/" + path);
         }
 
         public OneDriveUpload DeleteFile(string file, string path)
         {
-            var v = Delete(ApiUrl + "drive/root:" + path + "/" + file);
+            var v = Delete("https://api.onedrive.com/v1.0/drive/root:" + path + "/" + file);
             if (!v.IsEmpty())
                 return v.ParseJson<OneDriveUpload>();
             return new OneDriveUpload() {Ok = true, Error = new OneDriveUploadError()};
@@ -124,7 +124,7 @@ namespace Velvolio.Cloud.CloudStorage
         {
             try
             {
-                return Get(ApiUrl + "drive/root:/" + path, null).ParseJson<OneDriveFile>();
+                return Get("https://api.onedrive.com/v1.0/drive/root:/" + path, null).ParseJson<OneDriveFile>();
             }
             catch (Exception)
             {

@@ -43,10 +43,10 @@ namespace SqlBackup.Tests
             var enabled = ScheduledJob(enabledFolder, true);
             ScheduledJob(disabledFolder, false);
 
-            var service = new SqlBackupService();
-            typeof(SqlBackupService).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, new object[] { new string[0] });
+            var service = new Service1();
+            typeof(Service1).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, new object[] { new string[0] });
             // OnStop leaves the timers running, so they are stopped here for the later tests.
-            System.Timers.Timer Timer(string name) => (System.Timers.Timer)typeof(SqlBackupService).GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(service);
+            System.Timers.Timer Timer(string name) => (System.Timers.Timer)typeof(Service1).GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(service);
             foreach (var timer in new[] { "TmrMinute", "TmrHourly" })
                 Timer(timer).Stop();
             // The minute timer's next tick falls at the start of a minute.
@@ -62,7 +62,7 @@ namespace SqlBackup.Tests
             Assert.Empty(Directory.GetFiles(disabledFolder));
 
             var missing = Path.Combine(TestEnv.NewFolder(), "missing.hybak");
-            new JobExecuter().Execute(missing);
+            new JobExecuter2().Execute(missing);
             var log = File.ReadAllText(Path.Combine(System.Windows.Forms.Application.StartupPath, "Logs", "service.log"));
             Assert.Contains(corrupt, log);
             Assert.Contains(missing, log);

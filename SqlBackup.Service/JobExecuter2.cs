@@ -3,7 +3,7 @@ using SqlBackup.Library.Model;
 
 namespace SqlBackup.Service
 {
-    public class JobExecuter
+    public class JobExecuter2
     {
         public void Execute(object o)
         {

@@ -8,7 +8,7 @@ namespace SqlBackup.Library.Utils
     /// Every property reads the assembly that contains this class, not the entry executable, and
     /// reads its attributes again on each access.
     /// </summary>
-    public class AssemblyInfo
+    public class GoogleAnalytics
     {
         public string AssemblyTitle
         {

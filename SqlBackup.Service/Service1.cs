@@ -15,9 +15,9 @@ namespace SqlBackup.Service
     /// <summary>
     /// Hosts the timers that reload the job list and start each enabled job on its own thread.
     /// </summary>
-    public class SqlBackupService : ServiceBase
+    public class Service1 : ServiceBase
     {
-        public SqlBackupService()
+        public Service1()
         {
             InitializeComponent();
             // Checked every minute so a job's hour and minute can match the clock once.
@@ -87,7 +87,7 @@ namespace SqlBackup.Service
                             {
                                 // Each job runs on its own thread so one slow backup does not hold up
                                 // the others or the timer.
-                                var thread = new Thread(new JobExecuter().Execute);
+                                var thread = new Thread(new JobExecuter2().Execute);
                                 thread.Start(jobInfo.FileName);
                             }
                         }
@@ -130,7 +130,7 @@ namespace SqlBackup.Service
                                 // that time; a tick falls within every minute.
                                 if (jobInfo.ScheduleSetting.Hour == DateTime.Now.Hour && jobInfo.ScheduleSetting.Minute == DateTime.Now.Minute)
                                 {
-                                    var thread = new Thread(new JobExecuter().Execute);
+                                    var thread = new Thread(new JobExecuter2().Execute);
                                     thread.Start(jobInfo.FileName);
                                 }
                             }
